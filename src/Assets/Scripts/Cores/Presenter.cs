@@ -1,0 +1,17 @@
+using Assets.Scripts.Cores.Commands;
+using Assets.Scripts.Cores.Serializable;
+using UnityEngine;
+
+namespace Assets.Scripts.Cores
+{
+	public abstract class Presenter : MonoBehaviour
+	{
+		protected Presenter() { }
+
+		protected virtual void OnDestroy()
+		{
+		}
+
+		protected virtual void Awake() { }
+	}
+}

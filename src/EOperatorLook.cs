@@ -1,0 +1,7 @@
+/// <summary>
+/// Left is 0 and Right is 1.
+/// </summary>
+public enum EOperatorLook {
+    Left,
+    Right,
+}

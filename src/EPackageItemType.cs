@@ -1,0 +1,12 @@
+public enum EPackageItemType {
+
+    Armor,
+    Part,
+    Exp,
+    Special,
+    Recommend,
+
+    None,
+
+    Count = None
+}

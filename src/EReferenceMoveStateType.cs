@@ -1,0 +1,9 @@
+[System.Serializable]
+public enum EReferenceMoveStateType
+{
+    Ambush,
+    OneMove,
+    MultyMove,
+    StepMove,
+    GuardMove
+}

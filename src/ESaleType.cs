@@ -1,0 +1,10 @@
+/// <summary>
+/// None (3) follows the three sale types.
+/// </summary>
+public enum ESaleType {
+
+    Weapon,
+    Item,
+    Cartridge,
+    None
+}

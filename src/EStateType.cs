@@ -1,0 +1,6 @@
+[System.Serializable]
+public enum EStateType {
+	Percent,
+	Const,
+	NONE
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum EUIProfileSlot
+{
+    User,
+    Character,
+    Mercenary1,
+    Mercenary2,
+    None
+}

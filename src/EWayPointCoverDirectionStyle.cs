@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public enum EWayPointCoverDirectionStyle {
+	Right,
+	Left,
+	Center
+}

@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum EWayPointLinkDir {
+	Forward,
+	Left,
+	Right,
+	BackWard,
+	None
+}

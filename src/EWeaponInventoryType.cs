@@ -1,0 +1,8 @@
+public enum EWeaponInventoryType {
+    
+    Rifle,
+    Sniper,
+    Rocket,
+    Cartridge,
+    None
+}

@@ -1,0 +1,6 @@
+public interface ILoadProjectileInterface {
+    /// <summary>
+    /// Returns the projectile indices an implementer needs loaded.
+    /// </summary>
+    int[] GetProjectileIndex();
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+using Assets.Scripts.Utility;
+using Assets.Scripts.Csv.Struct;
+
+
+public class LoadingUI : MonoBehaviour {
+
+		public UISprite uiImage;
+		public UILabel uiTip;
+
+		public UISprite uiLoadingGage;
+		public UILabel uiLoadingPercent;
+
+		public static LoadingUI loadingUI = null;
+
+		void Awake()
+		{
+				DontDestroyOnLoad(this.gameObject);
+		}
+
+		public void SetShow()
+		{
+				this.gameObject.SetActive(true);
+
+				Progress(0f);
+
+				try
+				{
+						Assets.Scripts.Cores.Core.GameRegistry gr = Assets.Scripts.Cores.Core.Singleton.Get<Assets.Scripts.Cores.Core.GameRegistry>();
+						Assets.Scripts.Csv.Struct.dfBattleInfo bInfo = gr.BattleRoom.DFBattleInfo;
+
+						dfModeInfo info = Util.GetCurrModeInfo();
+
+						if (bInfo == null && Util.IsTrainingModePlay() == true)
+						{
+								bInfo = Assets.Scripts.Cores.Core.Presenter.Get<Assets.Scripts.App.GameFactory>().GetFactoryItem<dfBattleInfo>(3901);
+						}
+
+						// If the training fallback also returns null, this throws and the empty
+						// catch leaves the screen with a zero gauge and the previous picture and
+						// tip.
+						if (bInfo.loadingImageName.Length > 0)
+						{
+								// The int overload of Random.Range excludes the upper bound, so
+								// the index is always valid.
+								int _index = UnityEngine.Random.Range(0, bInfo.loadingImageName.Length);
+								uiImage.spriteName = bInfo.loadingImageName[_index];
+						}
+						else
+						{
+								uiImage.spriteName = string.Empty;
+						}
+
+						if (info.loadingTipDescIndex.Length > 0)
+						{
+								int _index = UnityEngine.Random.Range(0, info.loadingTipDescIndex.Length);
+								uiTip.text = Util.GetStringLanguageTable(info.loadingTipDescIndex[_index]);
+						}
+						else
+						{
+								uiTip.text = string.Empty;
+						}
+
+						// Reached only when nothing above threw, so the waiting panel stays up if
+						// the lookup fails.
+						Assets.Scripts.Cores.Core.Presenter.Get<Assets.Scripts.App.UI_Beginning.UI_BeforeLoadBundle>().End_LoadWaitUI();
+				}
+				catch { }
+		}
+
+		public void Progress(float percent)
+		{
+				try
+				{
+						// Updates are ignored while the screen is hidden, so progress sent before
+						// SetShow is lost.
+						if (this.gameObject.activeSelf == true)
+						{
+								uiLoadingGage.fillAmount = percent / 100f;
+								uiLoadingPercent.text = ((int)percent).ToString() + " %";
+						}
+				}
+				catch { }
+		}
+
+		public static bool IsShow()
+		{
+				return (loadingUI != null && loadingUI.gameObject.activeSelf == true);
+		}
+}

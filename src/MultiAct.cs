@@ -1,0 +1,22 @@
+using UnityEngine;
+using Assets.Scripts.Cores;
+using PacketTypes;
+
+public class MultiAct : LobbyPage
+{
+    public MultiAct()
+    {
+    }
+
+    void Awake()
+    {
+        pageOpen = true;
+    }
+
+    #region EnterPage
+    public override void EnterPage()
+    {
+        base.EnterPage();
+    }
+    #endregion
+}
