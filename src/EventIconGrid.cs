@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.Cores;
 using Assets.Scripts.User;
-
-public delegate DateTime? GetStartDateTime();
+using Assets.Scripts.Utility;
 
 public class EventIconGrid : MonoBehaviour
 {

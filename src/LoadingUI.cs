@@ -26,7 +26,7 @@ public class LoadingUI : MonoBehaviour {
 
 				try
 				{
-						Assets.Scripts.Cores.Core.GameRegistry gr = Assets.Scripts.Cores.Core.Singleton.Get<Assets.Scripts.Cores.Core.GameRegistry>();
+						Assets.Scripts.User.GameRegistry gr = Assets.Scripts.Cores.Core.Singleton.Get<Assets.Scripts.User.GameRegistry>();
 						Assets.Scripts.Csv.Struct.dfBattleInfo bInfo = gr.BattleRoom.DFBattleInfo;
 
 						dfModeInfo info = Util.GetCurrModeInfo();

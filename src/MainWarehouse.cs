@@ -3,10 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using Assets.Scripts.Cores;
-using PacketTypes;
 using Assets.Scripts.User;
 using Assets.Scripts.Utility;
-using Assets.Scripts.ServerTime;
+using Assets.Scripts.App;
 using JsonFx.Json;
 using System;
 

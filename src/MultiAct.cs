@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.Scripts.Cores;
-using PacketTypes;
 
 public class MultiAct : LobbyPage
 {

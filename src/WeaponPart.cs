@@ -1,4 +1,5 @@
 using Assets.Scripts.Cores;
+using Assets.Scripts.App;
 
 public class WeaponPart
 {

@@ -6,7 +6,8 @@ using Assets.Scripts.Cores;
 using Assets.Scripts.User;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using Assets.Scripts.UI.Renewal;
+using Assets.Scripts.App.UI_Beginning;
+using Assets.Scripts.Utility;
 
 /// <summary>
 /// Drives the login sequence as a state machine over eLoginState. Each pass of _ProcessLogin runs

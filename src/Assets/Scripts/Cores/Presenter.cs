@@ -1,5 +1,4 @@
 using Assets.Scripts.Cores.Commands;
-using Assets.Scripts.Cores.Serializable;
 using UnityEngine;
 
 namespace Assets.Scripts.Cores

@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Cores.Commands
+{
+	public abstract class Command
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Cores.Interfaces
+{
+	public interface IInitializer
+	{
+		void Initialize();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Cores.Resources
+{
+	public class ResourceManager : Presenter
+	{
+		public string GetVersionServerURL()
+		{
+			throw new System.NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Csv.Struct
+{
+	public class dfBattleInfo : dfFactoryItemBase
+	{
+		public string[] loadingImageName;
+	}
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.User
+{
+	public enum UserSlotType
+	{
+		Master,
+	}
+}

@@ -1,0 +1,60 @@
+namespace Assets.Scripts.Utility
+{
+	public static class Util
+	{
+		public static string GetStringLanguageTable(int index)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static void InitRadioBtnControl(UIToggle[] toggles, int index, bool b)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsExpiryItem(string itemcode)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsEquip(long isn)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsPracticeSkill(int factoryIndex)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsEscapePenaltyTime(bool bShowMessage)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsSniperModePlay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static bool IsTrainingModePlay()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static ECEquipState Check_MyEquipState()
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static void ShowEquipStateErrorMessage(ECEquipState state)
+		{
+			throw new System.NotImplementedException();
+		}
+
+		public static dfModeInfo GetCurrModeInfo()
+		{
+			throw new System.NotImplementedException();
+		}
+	}
+}

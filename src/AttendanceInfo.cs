@@ -1,0 +1,7 @@
+using System;
+
+public class AttendanceInfo
+{
+	public DateTime startdate;
+	public DateTime enddate;
+}

@@ -1,0 +1,6 @@
+using Assets.Scripts.Csv.Struct;
+
+public class BattleRoom
+{
+	public dfBattleInfo DFBattleInfo;
+}

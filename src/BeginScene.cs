@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BeginScene : MonoBehaviour
+{
+	public bool isWaitingDropOut;
+}

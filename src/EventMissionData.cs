@@ -1,0 +1,4 @@
+public class EventMissionData
+{
+	public int mission_Key;
+}

@@ -1,0 +1,7 @@
+using System;
+
+public class EventMissionInfo
+{
+	public DateTime startDate;
+	public DateTime endDate;
+}

@@ -1,0 +1,6 @@
+public enum FriendTab
+{
+	FriendList,
+	ReceiveList,
+	SendList,
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameEngine : MonoBehaviour
+{
+	public static GameEngine instance;
+	public GameInfo currentGameinfo;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameInfo : MonoBehaviour
+{
+	public SF_Vibration vibrationComp;
+}

@@ -1,0 +1,4 @@
+public enum InvenDataClearType
+{
+	Clear_ItemInven,
+}

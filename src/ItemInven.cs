@@ -1,0 +1,5 @@
+public class ItemInven
+{
+	public long isn;
+	public string itemCode;
+}

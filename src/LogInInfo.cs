@@ -1,0 +1,4 @@
+public class LogInInfo
+{
+	public bool new_f;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MultiPvP : MonoBehaviour
+{
+	public static MultiPvP instance;
+	public Skill_Tab skillTab;
+}

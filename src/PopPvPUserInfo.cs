@@ -1,0 +1,10 @@
+public class PopPvPUserInfo
+{
+	public static class PvP_MyInfo
+	{
+		public static void InitMyInfo()
+		{
+			throw new System.NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Skill_Tab : MonoBehaviour
+{
+	public bool IsEquipSkillCanUse()
+	{
+		throw new System.NotImplementedException();
+	}
+}

@@ -1,0 +1,5 @@
+public class UnLockTableInfo
+{
+	public string ContentID;
+	public string Index;
+}

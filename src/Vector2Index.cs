@@ -1,0 +1,5 @@
+public enum Vector2Index
+{
+	x = 0,
+	y = 1,
+}

@@ -1,0 +1,6 @@
+using Assets.Scripts.Cores;
+
+public class Versions : Presenter
+{
+	public string ServerVersion;
+}

@@ -1,0 +1,5 @@
+public class WeaponSpec
+{
+	public string itemcode;
+	public string weaponName;
+}

@@ -1,0 +1,10 @@
+public class dfItemInfo : dfFactoryItemBase
+{
+	public string itemcode;
+	public string itemname;
+	public string itemtype;
+	public string usetype;
+	public bool isLock;
+	public int iFactoryIndex;
+	public int buy_limit;
+}

@@ -1,0 +1,4 @@
+public class dfModeInfo : dfFactoryItemBase
+{
+	public int[] loadingTipDescIndex;
+}

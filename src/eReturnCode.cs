@@ -1,0 +1,5 @@
+public enum eReturnCode
+{
+	NR_Success,
+	NR_Error,
+}

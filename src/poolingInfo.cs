@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class poolingInfo
+{
+	public GameObject uiObj;
+	public int dataIndex;
+}

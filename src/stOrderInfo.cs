@@ -1,0 +1,10 @@
+[System.Serializable]
+public class stOrderInfo
+{
+	public UIPopupList uiPopupList;
+
+	public void ResetDefault()
+	{
+		throw new System.NotImplementedException();
+	}
+}
