@@ -3,35 +3,30 @@ using System;
 
 namespace CodeStage.AntiCheat.Detectors
 {
-	public class InjectionDetector
+	// One set of static state per detector type T.
+	public class StandInDetector<T>
 	{
 		internal static Action callback;
 		public static bool isRunning { get; private set; }
-		public static void StartDetection(Action callback) { InjectionDetector.callback = callback; isRunning = true; }
-		public static void StopDetection() { callback = null; isRunning = false; }
+
+		public static void StartDetection(Action callback)
+		{
+			StandInDetector<T>.callback = callback;
+			isRunning = true;
+		}
+
+		public static void StopDetection()
+		{
+			callback = null;
+			isRunning = false;
+		}
 	}
 
-	public class SpeedHackDetector
-	{
-		internal static Action callback;
-		public static bool isRunning { get; private set; }
-		public static void StartDetection(Action callback) { SpeedHackDetector.callback = callback; isRunning = true; }
-		public static void StopDetection() { callback = null; isRunning = false; }
-	}
+	public class InjectionDetector : StandInDetector<InjectionDetector> { }
 
-	public class ObscuredCheatingDetector
-	{
-		internal static Action callback;
-		public static bool isRunning { get; private set; }
-		public static void StartDetection(Action callback) { ObscuredCheatingDetector.callback = callback; isRunning = true; }
-		public static void StopDetection() { callback = null; isRunning = false; }
-	}
+	public class SpeedHackDetector : StandInDetector<SpeedHackDetector> { }
 
-	public class WallHackDetector
-	{
-		internal static Action callback;
-		public static bool isRunning { get; private set; }
-		public static void StartDetection(Action callback) { WallHackDetector.callback = callback; isRunning = true; }
-		public static void StopDetection() { callback = null; isRunning = false; }
-	}
+	public class ObscuredCheatingDetector : StandInDetector<ObscuredCheatingDetector> { }
+
+	public class WallHackDetector : StandInDetector<WallHackDetector> { }
 }
