@@ -1,3 +1,4 @@
 public class dfFactoryItemBase
 {
+	public int iFactoryIndex;
 }

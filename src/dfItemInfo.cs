@@ -5,6 +5,5 @@ public class dfItemInfo : dfFactoryItemBase
 	public string itemtype;
 	public string usetype;
 	public bool isLock;
-	public int iFactoryIndex;
 	public int buy_limit;
 }

@@ -2,9 +2,11 @@ namespace Assets.Scripts.Utility
 {
 	public static class Util
 	{
+		// A missing row gives an empty text.
 		public static string GetStringLanguageTable(int index)
 		{
-			throw new System.NotImplementedException();
+			Csv.Struct.dfLanguageInfo row = Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<Csv.Struct.dfLanguageInfo>(index);
+			return row == null ? string.Empty : row.text;
 		}
 
 		public static void InitRadioBtnControl(UIToggle[] toggles, int index, bool b)

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Csv.Struct
+{
+	public class dfLanguageInfo : dfFactoryItemBase
+	{
+		public string text;
+	}
+}
