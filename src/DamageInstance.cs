@@ -1,3 +1,4 @@
 public class DamageInstance
 {
+	public float damage;
 }

@@ -4,4 +4,9 @@ public class GameEngine : MonoBehaviour
 {
 	public static GameEngine instance;
 	public GameInfo currentGameinfo;
+
+	void Awake()
+	{
+		instance = this;
+	}
 }

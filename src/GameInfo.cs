@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class GameInfo : MonoBehaviour
 {
-	public SF_Vibration vibrationComp;
+	public SF_Vibration vibrationComp = new SF_Vibration();
 }

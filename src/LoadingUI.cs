@@ -16,6 +16,7 @@ public class LoadingUI : MonoBehaviour {
 		void Awake()
 		{
 				DontDestroyOnLoad(this.gameObject);
+				loadingUI = this;
 		}
 
 		public void SetShow()

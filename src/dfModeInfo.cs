@@ -1,4 +1,5 @@
 public class dfModeInfo : dfFactoryItemBase
 {
+	public eModeType modeType;
 	public int[] loadingTipDescIndex;
 }

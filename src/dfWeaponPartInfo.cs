@@ -1,12 +1,17 @@
 public class dfWeaponPartInfo : dfFactoryItemBase
 {
+	public int[] abilityCount;		// abilities the part gives at each level
+
 	public bool hasAbilities(int level)
 	{
-		throw new System.NotImplementedException();
+		return abilityCount[level] > 0;
 	}
 
 	public Ability[] GetAbilityValues(int level)
 	{
-		throw new System.NotImplementedException();
+		Ability[] abilities = new Ability[abilityCount[level]];
+		for (int i = 0; i < abilities.Length; ++i)
+			abilities[i] = new Ability();
+		return abilities;
 	}
 }

@@ -7,7 +7,7 @@ namespace Assets.Scripts.User
 	{
 		public User User = new User();
 		public DateTime nowTime;
-		public BattleRoom BattleRoom;
+		public BattleRoom BattleRoom = new BattleRoom();
 		public Dictionary<int, EventMissionInfo> eventMissionList = new Dictionary<int, EventMissionInfo>();
 
 		public LobbyPlayer GetLobbyPlayer(UserSlotType slot)

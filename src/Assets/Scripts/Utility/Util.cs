@@ -41,7 +41,7 @@ namespace Assets.Scripts.Utility
 
 		public static bool IsTrainingModePlay()
 		{
-			throw new System.NotImplementedException();
+			return GetCurrModeInfo().modeType == eModeType.Training;
 		}
 
 		public static ECEquipState Check_MyEquipState()
@@ -56,7 +56,8 @@ namespace Assets.Scripts.Utility
 
 		public static dfModeInfo GetCurrModeInfo()
 		{
-			throw new System.NotImplementedException();
+			int modeIndex = Cores.Core.Singleton.Get<User.GameRegistry>().BattleRoom.modeIndex;
+			return Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<dfModeInfo>(modeIndex);
 		}
 	}
 }
