@@ -2,9 +2,11 @@ namespace Assets.Scripts.Utility
 {
 	public static class Util
 	{
+		// A missing row gives an empty text.
 		public static string GetStringLanguageTable(int index)
 		{
-			throw new System.NotImplementedException();
+			Csv.Struct.dfLanguageInfo row = Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<Csv.Struct.dfLanguageInfo>(index);
+			return row == null ? string.Empty : row.text;
 		}
 
 		public static void InitRadioBtnControl(UIToggle[] toggles, int index, bool b)
@@ -39,7 +41,7 @@ namespace Assets.Scripts.Utility
 
 		public static bool IsTrainingModePlay()
 		{
-			throw new System.NotImplementedException();
+			return GetCurrModeInfo().modeType == eModeType.Training;
 		}
 
 		public static ECEquipState Check_MyEquipState()
@@ -54,7 +56,8 @@ namespace Assets.Scripts.Utility
 
 		public static dfModeInfo GetCurrModeInfo()
 		{
-			throw new System.NotImplementedException();
+			int modeIndex = Cores.Core.Singleton.Get<User.GameRegistry>().BattleRoom.modeIndex;
+			return Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<dfModeInfo>(modeIndex);
 		}
 	}
 }
