@@ -2,5 +2,5 @@ using Assets.Scripts.Cores;
 
 public class Versions : Presenter
 {
-	public string ServerVersion;
+	public string ServerVersion = "1.0.0";
 }
