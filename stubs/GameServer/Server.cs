@@ -78,8 +78,8 @@ namespace GameServer
 			JsonNode entry = _data[protocol.ToString()];
 			string answer = entry == null ? "{\"result\": " + (int)eErrorCode.ERR_NO_DATA + ", \"rows\": []}"
 				: entry is JsonValue ? entry.GetValue<string>() : entry.ToJsonString();
-			JsonNode keyNo = entry?["rows"]?[0]?["key_no"];
-			if (protocol == eProtocol.PROTOCOL_INFORMATION_GAMESERVER && keyNo != null)
+			JsonNode keyNo = protocol == eProtocol.PROTOCOL_INFORMATION_GAMESERVER ? entry?["rows"][0]["key_no"] : null;
+			if (keyNo != null)
 				_keyNo = int.Parse(keyNo.ToString());
 			return key == null ? answer : CryptoAES256.AES_encrypt(answer, key);
 		}
