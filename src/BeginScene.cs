@@ -1,6 +1,32 @@
+using Assets.Scripts.Cores;
+using Assets.Scripts.Cores.Commands;
+using Assets.Scripts.Cores.Plugins;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
+/// <summary>
+/// The boot scene's script: starts the anti-cheat detectors, runs the login and, once it is
+/// complete, loads the lobby. On an error the popup the login raised stays up.
+/// </summary>
 public class BeginScene : MonoBehaviour
 {
 	public bool isWaitingDropOut;
+
+	void Start()
+	{
+		Core.Presenter.Get<WebProcessor>();
+		new ACD().Initialize();
+		CommandRegister.Send(new StartInjectionDetectorCommand());
+		CommandRegister.Send(new StartSpeedHackDetectorCommand());
+		CommandRegister.Send(new StartObscuredCheatingDetectorCommand());
+		CommandRegister.Send(new StartWallHackDetectorCommand());
+
+		WebProc_Login login = FindObjectOfType<WebProc_Login>();
+		login.Init();
+		StartCoroutine(login.ProcessLogin((eState, isSuccess) =>
+		{
+			if (eState == eLoginState.LoginComplete)
+				SceneManager.LoadScene("Lobby");
+		}));
+	}
 }

@@ -1,9 +1,11 @@
 public class MissionCore
 {
-	public static MissionCore instance;
+	public static MissionCore instance = new MissionCore();
+
+	private readonly MissionManager[] _managers = { new MissionManager(eMissionManager.Mission), new MissionManager(eMissionManager.EventMission), new MissionManager(eMissionManager.GunMission) };
 
 	public MissionManager Get(eMissionManager type)
 	{
-		throw new System.NotImplementedException();
+		return _managers[(int)type];
 	}
 }

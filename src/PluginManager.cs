@@ -1,25 +1,32 @@
 using System;
 using Assets.Scripts.Cores;
+using UnityEngine;
 
+/// <summary>
+/// The native plugins' side. With no store plugin on the device, the metadata reads and billing
+/// sets up at once, with nothing bought.
+/// </summary>
 public class PluginManager : Presenter
 {
+	private WebProc_Login _loginProc;
+
 	public void AndroidLog(string msg)
 	{
-		throw new NotImplementedException();
+		Debug.Log(msg);
 	}
 
 	public void SetLoginProc(WebProc_Login proc)
 	{
-		throw new NotImplementedException();
+		_loginProc = proc;
 	}
 
 	public void GetAndroidMetaData(Action<bool, string> onComplete)
 	{
-		throw new NotImplementedException();
+		onComplete(true, string.Empty);
 	}
 
 	public void IAB_Initialize(Action<IABInitResult> onComplete)
 	{
-		throw new NotImplementedException();
+		onComplete(new IABInitResult { bSuccess = true, strMsg = string.Empty });
 	}
 }

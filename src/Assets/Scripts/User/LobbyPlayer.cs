@@ -7,12 +7,13 @@ namespace Assets.Scripts.User
 
 		public WeaponInven[] weaponInvensInfo(User user)
 		{
-			throw new System.NotImplementedException();
+			return user.WeaponInvenData.ToArray();
 		}
 
+		// The isn of the player's character, 0 if it has none.
 		public long DefultCharacterInvensInfo()
 		{
-			throw new System.NotImplementedException();
+			return CharacterInvenData == null ? 0L : CharacterInvenData.isn;
 		}
 	}
 }

@@ -8,8 +8,6 @@ namespace Assets.Scripts.User
 		public long USN;
 		public int VIP_Level;
 		public int attendance_event_no;
-		public DateTime dbTime;
-		public DateTime nowTime;
 		public int UserUnlockIndex;
 		public long lSelectedCharacterISN;
 		public LogInInfo LogInInfo = new LogInInfo();
@@ -17,14 +15,35 @@ namespace Assets.Scripts.User
 		public List<ItemInven> ItemInvenData = new List<ItemInven>();
 		public List<EventMissionData> eventMissiondata = new List<EventMissionData>();
 
+		private DateTime _dbTime;
+		private DateTime _dbTimeReceived;
+
+		// The server's time, as it came.
+		public DateTime dbTime
+		{
+			get { return _dbTime; }
+			set
+			{
+				_dbTime = value;
+				_dbTimeReceived = DateTime.UtcNow;
+			}
+		}
+
+		// The server's time now: dbTime moved on by the real time since it came.
+		public DateTime nowTime
+		{
+			get { return _dbTime + (DateTime.UtcNow - _dbTimeReceived); }
+		}
+
 		public void Clear(InvenDataClearType type)
 		{
-			throw new NotImplementedException();
+			if (type == InvenDataClearType.Clear_ItemInven)
+				ItemInvenData.Clear();
 		}
 
 		public void ClearWeapon()
 		{
-			throw new NotImplementedException();
+			WeaponInvenData.Clear();
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Assets.Scripts.App;
 using Assets.Scripts.Cores;
 using Assets.Scripts.User;
 
@@ -7,14 +8,28 @@ namespace Assets.Scripts.Utility
 {
 	public class SFManager : Presenter
 	{
+		private static WebProtocols Protocols
+		{
+			get { return Core.Presenter.Get<WebProtocols>(); }
+		}
+
+		private static User.User User
+		{
+			get { return Core.Singleton.Get<GameRegistry>().User; }
+		}
+
 		public static EWeaponType ParseWeaponType(string itemtype)
 		{
-			throw new NotImplementedException();
+			// WeaponEnumType's five weapon kinds line up with EWeaponType's by position.
+			WeaponEnumType type;
+			if (!Enum.TryParse(itemtype, out type) || type >= WeaponEnumType.ALL)
+				return EWeaponType.None;
+			return (EWeaponType)(int)type;
 		}
 
 		public static string GetItemtypeFromItemCode(string itemcode)
 		{
-			throw new NotImplementedException();
+			return itemcode.Substring(0, 2);
 		}
 
 		public int GetBuyItemId()
@@ -29,17 +44,20 @@ namespace Assets.Scripts.Utility
 
 		public AttendanceInfo GetAttendanceContinueInfo(int n)
 		{
-			throw new NotImplementedException();
+			AttendanceInfo info;
+			Core.Singleton.Get<GameRegistry>().attendanceContinueInfo.TryGetValue(n, out info);
+			return info;
 		}
 
 		public WeaponSpec GetWeaponSpec(long isn)
 		{
-			throw new NotImplementedException();
+			WeaponInven weapon = Core.Singleton.Get<GameRegistry>().User.WeaponInvenData.Find(w => w.isn == isn);
+			return new WeaponSpec { itemcode = weapon.itemcode, weaponName = Core.Presenter.Get<GameFactory>().GetItemInfo(weapon.itemcode).itemname };
 		}
 
 		public void Save_Resources_Index(int index)
 		{
-			throw new NotImplementedException();
+			StartCoroutine(Protocols.Send((bSuccess) => { }, eProtocol.PROTOCOL_SAVE_RESOURCES_INDEX, null, User.USN, index));
 		}
 
 		public IEnumerator RequestBuyItem(Action<bool> onComplete)
@@ -59,37 +77,38 @@ namespace Assets.Scripts.Utility
 
 		public IEnumerator SaveEquipInfo(UserSlotType slot, Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			EquipData equip = Core.Singleton.Get<GameRegistry>().GetLobbyPlayer(slot).EquipData;
+			return Protocols.Send(onComplete, eProtocol.PROTOCOL_SAVE_EQUIPINFO, null, User.USN, (int)slot, equip.a_isn, equip.b_isn, equip.c_isn);
 		}
 
 		public IEnumerator SaveSkinEuqip(long isn, Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.Send(onComplete, eProtocol.PROTOCOL_SAVE_SKIN_EQUIP, null, User.USN, isn);
 		}
 
 		public IEnumerator GetUserInfo(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.GetUserInfo(User.USN, onComplete);
 		}
 
 		public IEnumerator GetCharacterInfo(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.GetCharacterInfo(User.USN, onComplete);
 		}
 
 		public IEnumerator GetEquipInfo(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.GetEquipInfo(User.USN, onComplete);
 		}
 
 		public IEnumerator Get_PvPUserInfo(long usn, Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.Send(onComplete, eProtocol.PROTOCOL_GET_PVP_INFO, (rows) => PopPvPUserInfo.PvP_MyInfo.rows = rows.Serialize(), usn);
 		}
 
 		public IEnumerator GetPlatformFriendInfo(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Protocols.Send(onComplete, eProtocol.PROTOCOL_PLATFORM_FRIEND_INFO, null, User.USN);
 		}
 	}
 }
