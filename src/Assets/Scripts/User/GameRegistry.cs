@@ -6,7 +6,7 @@ namespace Assets.Scripts.User
 	public class GameRegistry
 	{
 		public User User = new User();
-		public BattleRoom BattleRoom;
+		public BattleRoom BattleRoom = new BattleRoom();
 		public Dictionary<int, EventMissionInfo> eventMissionList = new Dictionary<int, EventMissionInfo>();
 		// Attendance-continue info by event number.
 		public Dictionary<int, AttendanceInfo> attendanceContinueInfo = new Dictionary<int, AttendanceInfo>();
