@@ -70,7 +70,8 @@ namespace GameServer
 			Served?.Invoke(rawUrl);
 			string[] parts = rawUrl.Split('?', 2);
 			bool version = parts[0].EndsWith("/version.aspx");
-			string key = version || _keyNo == 0 ? null : Keys[_keyNo - 1];
+			// A plain query comes from a client that has no key yet (a new session), and is answered plain.
+			string key = version || _keyNo == 0 || parts[1].StartsWith("u1=") ? null : Keys[_keyNo - 1];
 			string query = key == null ? parts[1] : CryptoAES256.AES_decrypt(parts[1], key);
 			int u1 = int.Parse(query.Split('&')[0].Substring(3));
 			eProtocol protocol = !version ? (eProtocol)u1 : u1 == 0 ? eProtocol.PROTOCOL_CHECK_VERSION : eProtocol.PROTOCOL_INFORMATION_GAMESERVER;
