@@ -1,4 +1,7 @@
 public enum ECEquipState
 {
 	Clear,
+	NoMainWeapon,
+	ExpiredWeapon,
+	ExpiredCharacter,
 }

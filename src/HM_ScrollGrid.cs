@@ -1,5 +1,4 @@
-using UnityEngine;
-
-public class HM_ScrollGrid : MonoBehaviour
+// The grid of an HM_ScrollView: its children are the pooled rows, one cellWidth apart.
+public class HM_ScrollGrid : UIGrid
 {
 }

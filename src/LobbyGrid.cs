@@ -1,19 +1,31 @@
+using Assets.Scripts.App;
+using Assets.Scripts.Cores;
+using Assets.Scripts.User;
 using UnityEngine;
 
 public class LobbyGrid : MonoBehaviour
 {
+	// The row every AddItem copies; a skin row names its character on its UILabel.
+	public GameObject itemTemplate;
+
 	public GameObject AddItem()
 	{
-		throw new System.NotImplementedException();
+		GameObject row = (GameObject)Instantiate(itemTemplate);
+		row.transform.parent = transform;
+		row.SetActive(true);
+		return row;
 	}
 
 	public void DeleteAllChild()
 	{
-		throw new System.NotImplementedException();
+		for (int i = 0; i < transform.childCount; ++i)
+			Destroy(transform.GetChild(i).gameObject);
 	}
 
 	public void AddWarehouseSkin(long isn)
 	{
-		throw new System.NotImplementedException();
+		foreach (LobbyPlayer player in Core.Singleton.Get<GameRegistry>().GetAllLobbyPlayers().Values)
+			if (player.CharacterInvenData.isn == isn)
+				AddItem().GetComponent<UILabel>().text = Core.Presenter.Get<GameFactory>().GetItemInfo(player.CharacterInvenData.itemcode).itemname;
 	}
 }

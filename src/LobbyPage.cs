@@ -6,11 +6,13 @@ public class LobbyPage : MonoBehaviour
 
 	public virtual void EnterPage()
 	{
-		throw new System.NotImplementedException();
+		gameObject.SetActive(true);
+		pageOpen = true;
 	}
 
+	// A page with nothing of its own to rebuild is redrawn by entering it again.
 	public virtual void UpdatePage()
 	{
-		throw new System.NotImplementedException();
+		EnterPage();
 	}
 }

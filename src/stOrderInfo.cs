@@ -3,8 +3,10 @@ public class stOrderInfo
 {
 	public UIPopupList uiPopupList;
 
+	// Clears the selection, so the next one counts as a change and fires the popup's onChange.
 	public void ResetDefault()
 	{
-		throw new System.NotImplementedException();
+		if (uiPopupList != null)
+			uiPopupList.value = null;
 	}
 }

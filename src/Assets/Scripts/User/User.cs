@@ -16,6 +16,8 @@ namespace Assets.Scripts.User
 		public List<WeaponInven> WeaponInvenData = new List<WeaponInven>();
 		public List<ItemInven> ItemInvenData = new List<ItemInven>();
 		public List<EventMissionData> eventMissiondata = new List<EventMissionData>();
+		public DateTime escapePenaltyEndTime;		// no match can start before it, after leaving one early
+		public List<long> EquipSkillISN = new List<long>();		// isns in ItemInvenData of the equipped skills
 
 		public void Clear(InvenDataClearType type)
 		{

@@ -9,32 +9,43 @@ namespace Assets.Scripts.Utility
 
 		public static void InitRadioBtnControl(UIToggle[] toggles, int index, bool b)
 		{
-			throw new System.NotImplementedException();
+			for (int i = 0; i < toggles.Length; ++i)
+				toggles[i].value = i == index;
 		}
 
 		public static bool IsExpiryItem(string itemcode)
 		{
-			throw new System.NotImplementedException();
+			// usetype "T" marks a time-limited item, which ends at its enddate.
+			return Cores.Core.Presenter.Get<App.GameFactory>().GetItemInfo(itemcode).usetype == "T";
 		}
 
 		public static bool IsEquip(long isn)
 		{
-			throw new System.NotImplementedException();
+			foreach (User.LobbyPlayer player in Cores.Core.Singleton.Get<User.GameRegistry>().GetAllLobbyPlayers().Values)
+				if (player.EquipData.a_isn == isn || player.EquipData.b_isn == isn)
+					return true;
+			return false;
 		}
 
 		public static bool IsPracticeSkill(int factoryIndex)
 		{
-			throw new System.NotImplementedException();
+			// usetype "P" marks a practice item, which is not for real play.
+			return Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<dfItemInfo>(factoryIndex).usetype == "P";
 		}
 
 		public static bool IsEscapePenaltyTime(bool bShowMessage)
 		{
-			throw new System.NotImplementedException();
+			User.User user = Cores.Core.Singleton.Get<User.GameRegistry>().User;
+			if (user.nowTime >= user.escapePenaltyEndTime)
+				return false;
+			if (bShowMessage)
+				GlobalUI.instance.PopUpClick(EPopUpMenu.POP_Message, GetStringLanguageTable(9180));
+			return true;
 		}
 
 		public static bool IsSniperModePlay()
 		{
-			throw new System.NotImplementedException();
+			return GetCurrModeInfo().modeType == eModeType.Sniper;
 		}
 
 		public static bool IsTrainingModePlay()
@@ -44,12 +55,28 @@ namespace Assets.Scripts.Utility
 
 		public static ECEquipState Check_MyEquipState()
 		{
-			throw new System.NotImplementedException();
+			User.GameRegistry registry = Cores.Core.Singleton.Get<User.GameRegistry>();
+			User.LobbyPlayer player = registry.GetLobbyPlayer(User.UserSlotType.Master);
+			WeaponInven main = registry.User.WeaponInvenData.Find(w => w.isn == player.EquipData.a_isn);
+			WeaponInven sub = registry.User.WeaponInvenData.Find(w => w.isn == player.EquipData.b_isn);
+			if (main == null)
+				return ECEquipState.NoMainWeapon;
+			if (IsEnded(main.itemcode, main.enddate) || (sub != null && IsEnded(sub.itemcode, sub.enddate)))
+				return ECEquipState.ExpiredWeapon;
+			if (IsEnded(player.CharacterInvenData.itemcode, player.CharacterInvenData.enddate))
+				return ECEquipState.ExpiredCharacter;
+			return ECEquipState.Clear;
+		}
+
+		static bool IsEnded(string itemcode, System.DateTime enddate)
+		{
+			return IsExpiryItem(itemcode) && Cores.Core.Singleton.Get<User.GameRegistry>().User.nowTime >= enddate;
 		}
 
 		public static void ShowEquipStateErrorMessage(ECEquipState state)
 		{
-			throw new System.NotImplementedException();
+			// The language rows 9181 on follow ECEquipState's order after Clear.
+			GlobalUI.instance.PopUpClick(EPopUpMenu.POP_Message, GetStringLanguageTable(9180 + (int)state));
 		}
 
 		public static dfModeInfo GetCurrModeInfo()
