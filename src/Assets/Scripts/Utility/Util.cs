@@ -52,7 +52,7 @@ namespace Assets.Scripts.Utility
 
 		public static bool IsTrainingModePlay()
 		{
-			throw new System.NotImplementedException();
+			return GetCurrModeInfo().modeType == eModeType.Training;
 		}
 
 		public static ECEquipState Check_MyEquipState()
@@ -83,7 +83,8 @@ namespace Assets.Scripts.Utility
 
 		public static dfModeInfo GetCurrModeInfo()
 		{
-			throw new System.NotImplementedException();
+			int modeIndex = Cores.Core.Singleton.Get<User.GameRegistry>().BattleRoom.modeIndex;
+			return Cores.Core.Presenter.Get<App.GameFactory>().GetFactoryItem<dfModeInfo>(modeIndex);
 		}
 	}
 }
