@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Assets.Scripts.Cores;
 using Assets.Scripts.User;
 using UnityEngine;
@@ -33,7 +34,7 @@ public class LobbyUI : MonoBehaviour
 	// A weapon can be upgraded when another copy of it, of the same star, is owned to feed it.
 	public bool InvenUpgradeCheck()
 	{
-		var weapons = Core.Singleton.Get<GameRegistry>().User.WeaponInvenData;
+		List<WeaponInven> weapons = Core.Singleton.Get<GameRegistry>().User.WeaponInvenData;
 		return weapons.Exists(a => weapons.Exists(b => b != a && b.itemcode == a.itemcode && b.gun_star == a.gun_star));
 	}
 
