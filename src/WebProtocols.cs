@@ -215,7 +215,12 @@ public class WebProtocols : Presenter
 
 	public IEnumerator GetStoreList(int n, Action<bool> onComplete)
 	{
-		return Send(onComplete, eProtocol.PROTOCOL_STORE_LIST, null, n);
+		return Send(onComplete, eProtocol.PROTOCOL_STORE_LIST, (rows) =>
+		{
+			Registry.shopList.Clear();
+			for (int i = 0; i < rows.GetIndexLength(); ++i)
+				Registry.shopList.Add(new dfShopInfo { id = rows.GetValue<int>("id", i) });
+		}, n);
 	}
 
 	public IEnumerator Load_Popup_ShopItems(Action<bool> onComplete)

@@ -1,3 +1,5 @@
+// A row of the shop's list: the shop item id.
 public class dfShopInfo
 {
+	public int id;
 }

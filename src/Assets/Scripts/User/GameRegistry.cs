@@ -12,6 +12,8 @@ namespace Assets.Scripts.User
 		public Dictionary<int, AttendanceInfo> attendanceContinueInfo = new Dictionary<int, AttendanceInfo>();
 		// Dispatch slot by the isn of the weapon sent.
 		public Dictionary<long, int> dispatchSlots = new Dictionary<long, int>();
+		// The shop's list, as the login got it.
+		public List<dfShopInfo> shopList = new List<dfShopInfo>();
 		private Dictionary<UserSlotType, LobbyPlayer> _lobbyPlayers = new Dictionary<UserSlotType, LobbyPlayer>();
 
 		public DateTime nowTime

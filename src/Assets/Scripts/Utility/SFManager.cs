@@ -32,14 +32,17 @@ namespace Assets.Scripts.Utility
 			return itemcode.Substring(0, 2);
 		}
 
+		// The shop item to buy; the screen offering it sets it.
+		public int buyItemId;
+
 		public int GetBuyItemId()
 		{
-			throw new NotImplementedException();
+			return buyItemId;
 		}
 
 		public dfShopInfo GetBuyItemInfo()
 		{
-			throw new NotImplementedException();
+			return Core.Singleton.Get<GameRegistry>().shopList.Find(s => s.id == buyItemId);
 		}
 
 		public AttendanceInfo GetAttendanceContinueInfo(int n)
@@ -62,17 +65,35 @@ namespace Assets.Scripts.Utility
 
 		public IEnumerator RequestBuyItem(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Buy(eProtocol.PROTOCOL_BUY_ITEM, onComplete);
 		}
 
 		public IEnumerator RequestBuyAdMaterialItem(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Buy(eProtocol.PROTOCOL_BUY_AD_MATERIAL_ITEM, onComplete);
 		}
 
 		public IEnumerator RequestBuyAdItem(Action<bool> onComplete)
 		{
-			throw new NotImplementedException();
+			return Buy(eProtocol.PROTOCOL_BUY_AD_ITEM, onComplete);
+		}
+
+		// Buys the chosen shop item; each row of the answer (isn, itemcode) goes to the weapons when the
+		// item table calls it a weapon (itemtype "A"), else to the items.
+		private IEnumerator Buy(eProtocol protocol, Action<bool> onComplete)
+		{
+			return Protocols.Send(onComplete, protocol, (rows) =>
+			{
+				for (int i = 0; i < rows.GetIndexLength(); ++i)
+				{
+					long isn = rows.GetValue<long>("isn", i);
+					string itemcode = rows.GetValue("itemcode", i);
+					if (Core.Presenter.Get<GameFactory>().GetItemInfo(itemcode).itemtype == "A")
+						User.WeaponInvenData.Add(new WeaponInven { isn = isn, itemcode = itemcode });
+					else
+						User.ItemInvenData.Add(new ItemInven { isn = isn, itemCode = itemcode });
+				}
+			}, User.USN, buyItemId);
 		}
 
 		public IEnumerator SaveEquipInfo(UserSlotType slot, Action<bool> onComplete)
