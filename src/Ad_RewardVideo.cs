@@ -17,6 +17,7 @@ public class Ad_RewardVideo : ADManager
 
     public override void Initialize()
     {
+        base.Initialize();
         itemindex = Core.Presenter.Get<SFManager>().GetBuyItemId();
         // Get singleton reward based video ad reference.
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;

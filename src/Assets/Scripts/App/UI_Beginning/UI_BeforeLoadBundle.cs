@@ -13,6 +13,12 @@ namespace Assets.Scripts.App.UI_Beginning
 		public UILabel popupLabel;
 		private bool _quitOnClick;
 
+		// Made again in a later scene, it takes the waiting panel that outlived the boot scene.
+		protected override void Awake()
+		{
+			loadWait = FindObjectOfType<LoadWait>();
+		}
+
 		public void Start_LoadWaitUI(string msg, bool b)
 		{
 			loadWait.gameObject.SetActive(true);
