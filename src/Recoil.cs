@@ -168,13 +168,13 @@ public class RecoilSpread : Recoil
 
 	#region methods
 	/// <summary>
-	/// TimeMax is not set here; it keeps its default of 0 until someone assigns it.
+	/// fRecoilTime is TimeMax, the time each shot's spread runs.
 	/// </summary>
 	public void Init(Vector2 kSpreadRange, float fBulletSpeed, float fRecoilTime)
 	{
 		Range = kSpreadRange;
 		BulletSpeed = fBulletSpeed;
-		m_RecoilTime = fRecoilTime;
+		TimeMax = fRecoilTime;
 		m_RecoilIsLeft = false;
 	}
 
