@@ -61,15 +61,18 @@ public class RecoilTests
 		var spread = new RecoilSpread();
 		spread.Init(new Vector2(0.2f, 0.2f), 50, 0.05f);
 		spread.BeginRecoil();
-		float y = 0, last = 0;
+		float y = 0, last = 0, ran = 0;
 		for (int i = 0; i < 500 && y != 9; i++)
 		{
 			last = y;
+			ran = Time.time;
 			Thread.Sleep(1);
 			StandIn.RunFrame();
 			spread.UpdateYaw(9, ref y);
 		}
+		// It moved left at 0.5 / 0.05 per second for every frame until its 0.05 s had run out.
 		Assert.Equal(9, y);
-		Assert.InRange(last, -0.7f, -0.49f);
+		Assert.True(ran >= 0.0499f);
+		Assert.Equal(-10 * ran, last, 3);
 	}
 }
