@@ -71,6 +71,7 @@ public class WebProtocols : Presenter
 			user.dbTime = rows.GetDateTime("dbTime");
 			user.VIP_Level = rows.GetValue<int>("VIP_Level");
 			user.UserUnlockIndex = rows.GetValue<int>("UserUnlockIndex");
+			user.escapePenaltyEndTime = rows.GetDateTime("escape_penalty_end");
 		}, usn);
 	}
 
@@ -142,7 +143,12 @@ public class WebProtocols : Presenter
 
 	public IEnumerator GetSkillEquipInfo(long usn, Action<bool> onComplete)
 	{
-		return Send(onComplete, eProtocol.PROTOCOL_SKILL_EQUIPINFO, null, usn);
+		return Send(onComplete, eProtocol.PROTOCOL_SKILL_EQUIPINFO, (rows) =>
+		{
+			Registry.User.EquipSkillISN.Clear();
+			for (int i = 0; i < rows.GetIndexLength(); ++i)
+				Registry.User.EquipSkillISN.Add(rows.GetValue<long>("isn", i));
+		}, usn);
 	}
 
 	public IEnumerator GetStarCountInfo(long usn, Action<bool> onComplete)
