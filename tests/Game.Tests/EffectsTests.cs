@@ -1,4 +1,3 @@
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -11,15 +10,6 @@ public class EffectsTests
 		void OnDestroy() => gone++;
 	}
 
-	static void RunWhile(System.Func<bool> going)
-	{
-		for (int i = 0; i < 1000 && going(); i++)
-		{
-			Thread.Sleep(1);
-			StandIn.RunFrame();
-		}
-	}
-
 	[Fact]
 	public void RotatePointCirclesItsCentre()
 	{
@@ -27,7 +17,7 @@ public class EffectsTests
 		var point = new GameObject("Point").AddComponent<RotatePoint>();
 		point.fRange = 2;
 		point.fSpeed = 1000;
-		RunWhile(() => Time.time < 0.05f);
+		Host.RunUntil(() => Time.time >= 0.05f);
 		float a = 1000 * Time.time * Mathf.Deg2Rad;
 		Vector3 at = point.transform.position;
 		Assert.Equal(2 * Mathf.Sin(a), at.x, 3);
@@ -117,14 +107,14 @@ public class EffectsTests
 		go.SetActive(true);
 		var tex = go.GetComponent<GUITexture>();
 		Assert.Equal(0.5f, tex.color.a);
-		RunWhile(() => tex.color.a > 0);
+		Host.RunUntil(() => tex.color.a <= 0);
 		Assert.Equal(0, tex.color.a);
 		tex.color = new Color(0, 0, 0, 0.3f);
 		StandIn.RunFrame();
 		Assert.Equal(0.3f, tex.color.a);
 		// Fading out rises to the peak 0.5 and ends there.
 		fade.SetFadeInOut(false, 0.05f);
-		RunWhile(() => tex.color.a < 0.5f);
+		Host.RunUntil(() => tex.color.a >= 0.5f);
 		Assert.Equal(0.5f, tex.color.a);
 		tex.color = new Color(0, 0, 0, 0.3f);
 		StandIn.RunFrame();

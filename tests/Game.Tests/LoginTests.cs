@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
-using System.Threading;
-using Assets.Scripts.App.UI_Beginning;
 using Assets.Scripts.Cores;
-using Assets.Scripts.Cores.Resources;
 using Assets.Scripts.User;
 using Assets.Scripts.Utility;
 using GameServer;
@@ -26,31 +20,18 @@ public class LoginTests : IDisposable
 	eLoginState Login(string changes = "{}")
 	{
 		StandIn.Reset();
-		JsonObject data = JsonNode.Parse(File.ReadAllText("data.json")).AsObject();
-		foreach (var entry in JsonNode.Parse(changes).AsObject())
-			data[entry.Key] = entry.Value.DeepClone();
 		Core.Singleton.Get<GameRegistry>().User = new User();
 		urls.Clear();
 		server?.Stop();
 		server = new Server();
 		server.Served += urls.Add;
-		ResourceManager.VersionServerURL = "http://127.0.0.1:" + server.Start(0, data.ToJsonString()) + "/";
+		Host.Serve(server, Host.UserData(changes));
 		lobby = false;
 		StandIn.RegisterScene("Lobby", () => lobby = true);
 		login = new GameObject("Begin").AddComponent<WebProc_Login>();
 		login.gameObject.AddComponent<BeginScene>();
-		UI_BeforeLoadBundle ui = new GameObject("UI").AddComponent<UI_BeforeLoadBundle>();
-		ui.loadWait = new GameObject("LoadWait").AddComponent<LoadWait>();
-		ui.loadWait._msgLabel = ui.loadWait.gameObject.AddComponent<UILabel>();
-		ui.popup = new GameObject("Popup");
-		ui.popupLabel = ui.popup.AddComponent<UILabel>();
-		ui.popup.SetActive(false);
-		Stopwatch watch = Stopwatch.StartNew();
-		while (login._loginState != eLoginState.Error && login._loginState != eLoginState.LoginComplete && watch.ElapsedMilliseconds < 20000)
-		{
-			StandIn.RunFrame();
-			Thread.Sleep(1);
-		}
+		Host.BootUI();
+		Host.RunUntil(() => login._loginState == eLoginState.Error || login._loginState == eLoginState.LoginComplete);
 		return login._loginState;
 	}
 

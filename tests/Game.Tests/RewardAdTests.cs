@@ -1,12 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Text.Json.Nodes;
-using System.Threading;
 using Assets.Scripts.Cores;
-using Assets.Scripts.Cores.Resources;
 using Assets.Scripts.User;
 using Assets.Scripts.Utility;
 using GameServer;
@@ -22,21 +17,11 @@ public class RewardAdTests : IDisposable
 	UILabel weaponCount, popUpName, message;
 	User user;
 
-	static void Frames(Func<bool> done)
-	{
-		Stopwatch watch = Stopwatch.StartNew();
-		while (!done() && watch.ElapsedMilliseconds < 10000)
-		{
-			StandIn.RunFrame();
-			Thread.Sleep(1);
-		}
-	}
-
 	static void Run(Func<Action<bool>, IEnumerator> request)
 	{
 		bool? ok = null;
 		Core.Presenter.Get<WebProtocols>().StartCoroutine(request(b => ok = b));
-		Frames(() => ok != null);
+		Host.RunUntil(() => ok != null);
 	}
 
 	// The README's server data with the given entries replaced; the boot's login and shop list, with its
@@ -46,11 +31,8 @@ public class RewardAdTests : IDisposable
 		StandIn.Reset();
 		StandInAds.Reset();
 		Advertisement.StandInReset();
-		JsonObject data = JsonNode.Parse(File.ReadAllText("data.json")).AsObject();
-		foreach (var entry in JsonNode.Parse(changes).AsObject())
-			data[entry.Key] = entry.Value.DeepClone();
 		server.Served += urls.Add;
-		ResourceManager.VersionServerURL = "http://127.0.0.1:" + server.Start(0, data.ToJsonString()) + "/";
+		Host.Serve(server, Host.UserData(changes));
 		user = Core.Singleton.Get<GameRegistry>().User = new User();
 		new GameObject("LoadWait").AddComponent<LoadWait>();
 		WebProtocols protocols = Core.Presenter.Get<WebProtocols>();
@@ -75,7 +57,7 @@ public class RewardAdTests : IDisposable
 	void Watch()
 	{
 		Core.Presenter.Get<Ad_RewardVideo>().ShowVideoAd();
-		Frames(() => popUpName.text != "POP_AlphaStop" && popUpName.text != "POP_Stop");
+		Host.RunUntil(() => popUpName.text != "POP_AlphaStop" && popUpName.text != "POP_Stop");
 	}
 
 	public void Dispose()

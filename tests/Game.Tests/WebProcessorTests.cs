@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Threading;
 using Assets.Scripts.App.UI_Beginning;
 using Assets.Scripts.Cores;
-using Assets.Scripts.Cores.Resources;
 using Assets.Scripts.Utility;
 using GameServer;
 using UnityEngine;
@@ -22,13 +19,8 @@ public class WebProcessorTests : IDisposable
 	{
 		StandIn.Reset();
 		server.Served += urls.Add;
-		ResourceManager.VersionServerURL = "http://127.0.0.1:" + server.Start(0, data) + "/";
-		ui = new GameObject("UI").AddComponent<UI_BeforeLoadBundle>();
-		ui.loadWait = new GameObject("LoadWait").AddComponent<LoadWait>();
-		ui.loadWait._msgLabel = ui.loadWait.gameObject.AddComponent<UILabel>();
-		ui.popup = new GameObject("Popup");
-		ui.popupLabel = ui.popup.AddComponent<UILabel>();
-		ui.popup.SetActive(false);
+		Host.Serve(server, data);
+		ui = Host.BootUI();
 		var web = Core.Presenter.Get<WebProcessor>();
 		web.Set_FTT_VersionServerURL();
 		return web;
@@ -52,12 +44,7 @@ public class WebProcessorTests : IDisposable
 			web.EndRequest();
 		}
 		web.StartCoroutine(Run());
-		var watch = Stopwatch.StartNew();
-		while (ok == null && watch.ElapsedMilliseconds < 10000)
-		{
-			StandIn.RunFrame();
-			Thread.Sleep(1);
-		}
+		Host.RunUntil(() => ok != null);
 		return ok.Value;
 	}
 
