@@ -8,10 +8,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using Assets.Scripts.App.UI_Beginning;
-using Assets.Scripts.Cores;
 using Assets.Scripts.Cores.Resources;
-using Assets.Scripts.User;
-using Assets.Scripts.Utility;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -102,24 +99,16 @@ public static class Program
 		ui.popup.SetActive(false);
 	}
 
-	// The lobby: its user labels, the main page with the login's data, the warehouse page and the event icons.
+	// The lobby: its user labels, the main page, the warehouse page and the event icons.
 	static void BuildLobby()
 	{
 		scene = "Lobby";
-		GameRegistry registry = Core.Singleton.Get<GameRegistry>();
-		User user = registry.User;
-		EquipData equip = registry.GetLobbyPlayer(UserSlotType.Master).EquipData;
-		SFManager sf = Core.Presenter.Get<SFManager>();
 		lobby = new GameObject("Lobby");
 		LobbyUI ui = lobby.AddComponent<LobbyUI>();
 		ui.uiUSN = Label("USN", lobby, "");
 		ui.uiVIPLevel = Label("VIP", lobby, "");
 		ui.uiWeaponCount = Label("Weapon count", lobby, "");
-		GameObject main = Page<LobbyPage>(ui, ELobbyPage.MainLobby).gameObject;
-		Label("User", main, "USN " + user.USN + ", VIP " + user.VIP_Level + ", server time " + user.nowTime.ToString("yyyy-MM-dd HH:mm"));
-		Label("Weapons", main, string.Join(", ", user.WeaponInvenData.Select(w => w.itemcode + " " + sf.GetWeaponSpec(w.isn).weaponName)));
-		Label("Equipped", main, equip.a_itemcode + " / " + equip.b_itemcode + ", character " + registry.GetLobbyPlayer(UserSlotType.Master).CharacterInvenData.itemcode);
-		Label("Items", main, string.Join(", ", user.ItemInvenData.Select(item => item.itemCode)));
+		Page<LobbyPage>(ui, ELobbyPage.MainLobby);
 		BuildWarehouse(Page<MainWarehouse>(ui, ELobbyPage.Warehouse));
 
 		EventIconGrid icons = Child<EventIconGrid>(lobby, "EventIcons");
