@@ -45,7 +45,7 @@ namespace GoogleMobileAds.Api
 			StandInAds.closeBeforeReward = false;
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			OnAdStarted?.Invoke(this, EventArgs.Empty);
-			if (!early) OnAdRewarded?.Invoke(this, new Reward { Type = "coin", Amount = 1 });
+			if (!early) OnAdRewarded?.Invoke(this, new Reward());
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}

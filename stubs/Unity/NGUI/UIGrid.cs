@@ -4,8 +4,6 @@ using UnityEngine;
 public class UIGrid : MonoBehaviour
 {
 	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	public int maxPerLine = 0;
 
 	public virtual void Reposition()
 	{
@@ -14,9 +12,7 @@ public class UIGrid : MonoBehaviour
 		{
 			Transform child = transform.GetChild(c);
 			if (!child.gameObject.activeSelf) continue;
-			int col = maxPerLine > 0 ? i % maxPerLine : i;
-			int row = maxPerLine > 0 ? i / maxPerLine : 0;
-			child.localPosition = new Vector3(col * cellWidth, -row * cellHeight, 0f);
+			child.localPosition = new Vector3(i * cellWidth, 0f, 0f);
 			i++;
 		}
 	}

@@ -187,6 +187,5 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopAllCoroutines() => StandIn.Stop(c => c.owner == this);
 	}
 }
