@@ -11,24 +11,21 @@ using Xunit;
 
 public class DataScreensTests
 {
-	static T Widget<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
-
 	[Fact]
 	public void DownloadUI_FillsTipsShowsProgressAndCyclesTipImages()
 	{
 		StandIn.Reset();
-		var go = new GameObject("DownloadUI");
-		go.SetActive(false);
-		var ui = go.AddComponent<DownloadUI>();
-		ui.uiPercent = Widget<UILabel>();
-		ui.uiTotalMB = Widget<UILabel>();
-		ui.uiTip = Widget<UILabel>();
-		ui.uiDownGage = Widget<UISprite>();
+		var ui = Host.Unwoken<DownloadUI>();
+		var go = ui.gameObject;
+		ui.uiPercent = Host.Add<UILabel>();
+		ui.uiTotalMB = Host.Add<UILabel>();
+		ui.uiTip = Host.Add<UILabel>();
+		ui.uiDownGage = Host.Add<UISprite>();
 		ui.objConfirm = new GameObject("Confirm");
 		ui.objGage = new GameObject("Gage");
 		ui.uiImage = new[] { new GameObject("Tip0"), new GameObject("Tip1"), new GameObject("Tip2") };
-		ui.videoPlayer = Widget<VideoPlayer>();
-		ui.audioSource = Widget<AudioSource>();
+		ui.videoPlayer = Host.Add<VideoPlayer>();
+		ui.audioSource = Host.Add<AudioSource>();
 		go.SetActive(true);
 
 		var tips = (string[])typeof(DownloadUI).GetField("tipText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ui);
@@ -59,13 +56,12 @@ public class DataScreensTests
 	{
 		StandIn.Reset();
 		Core.Singleton.Get<GameRegistry>().BattleRoom = new BattleRoom { modeIndex = 1 };
-		var go = new GameObject("LoadingUI");
-		go.SetActive(false);
-		var ui = go.AddComponent<LoadingUI>();
-		ui.uiImage = Widget<UISprite>();
-		ui.uiTip = Widget<UILabel>();
-		ui.uiLoadingGage = Widget<UISprite>();
-		ui.uiLoadingPercent = Widget<UILabel>();
+		var ui = Host.Unwoken<LoadingUI>();
+		var go = ui.gameObject;
+		ui.uiImage = Host.Add<UISprite>();
+		ui.uiTip = Host.Add<UILabel>();
+		ui.uiLoadingGage = Host.Add<UISprite>();
+		ui.uiLoadingPercent = Host.Add<UILabel>();
 		go.SetActive(true);
 		go.SetActive(false);
 		Assert.False(LoadingUI.IsShow());

@@ -99,9 +99,8 @@ public class EffectsTests
 	public void LobbyFadeInFallsToZeroAndEnds()
 	{
 		StandIn.Reset();
-		var go = new GameObject("Fade");
-		go.SetActive(false);
-		var fade = go.AddComponent<LobbyFadeIn>();
+		var fade = Host.Unwoken<LobbyFadeIn>();
+		var go = fade.gameObject;
 		fade.curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
 		fade.durationTime = 0.05f;
 		go.SetActive(true);

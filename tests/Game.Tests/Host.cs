@@ -37,6 +37,21 @@ static class Host
 		ResourceManager.VersionServerURL = "http://127.0.0.1:" + server.Start(0, data) + "/";
 	}
 
+	public static T Add<T>(GameObject parent = null) where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.transform.parent = parent?.transform;
+		return go.AddComponent<T>();
+	}
+
+	// A component on an inactive object, so the test wires its fields before Awake, as a scene does.
+	public static T Unwoken<T>() where T : Component
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		return go.AddComponent<T>();
+	}
+
 	public static UI_BeforeLoadBundle BootUI()
 	{
 		UI_BeforeLoadBundle ui = new GameObject("UI").AddComponent<UI_BeforeLoadBundle>();

@@ -12,13 +12,6 @@ public class LobbyTests
 {
 	static readonly DateTime Now = new DateTime(2026, 12, 14, 9, 0, 0);
 
-	static T Add<T>(GameObject parent = null) where T : Component
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.transform.parent = parent?.transform;
-		return go.AddComponent<T>();
-	}
-
 	static WeaponInven W(long isn, string code, int exp = 0, int days = 0, int star = 0)
 	{
 		return new WeaponInven { isn = isn, itemcode = code, exp = exp, enddate = Now.AddDays(days), gun_star = star };
@@ -62,20 +55,19 @@ public class LobbyTests
 
 	static HM_ScrollGrid Scroll(out HM_ScrollView view)
 	{
-		view = Add<HM_ScrollView>();
+		view = Host.Add<HM_ScrollView>();
 		view.poolSize = 10;
-		return Add<HM_ScrollGrid>(view.gameObject);
+		return Host.Add<HM_ScrollGrid>(view.gameObject);
 	}
 
 	static MainWarehouse Warehouse()
 	{
-		GameObject go = new GameObject("Warehouse");
-		go.SetActive(false);
-		MainWarehouse w = go.AddComponent<MainWarehouse>();
+		MainWarehouse w = Host.Unwoken<MainWarehouse>();
+		GameObject go = w.gameObject;
 		w.objTutorial = new GameObject();
-		w.uiWarehouseToggle = new[] { Add<UIToggle>(), Add<UIToggle>() };
+		w.uiWarehouseToggle = new[] { Host.Add<UIToggle>(), Host.Add<UIToggle>() };
 		w.uiWarehouseToggle[1].value = true;
-		w.uiWeaponToggle = new[] { Add<UIToggle>(), Add<UIToggle>() };
+		w.uiWeaponToggle = new[] { Host.Add<UIToggle>(), Host.Add<UIToggle>() };
 		w.uiWeaponToggle[0].value = true;
 		w.weaponGrid = Scroll(out w.weaponScrollView);
 		GameObject row = Row(w.weaponGrid.gameObject);
@@ -86,18 +78,18 @@ public class LobbyTests
 		w.itemsGrid = Scroll(out w.itemsScrollView);
 		row = Row(w.itemsGrid.gameObject);
 		row.AddComponent<WH_Item>().uiName = row.GetComponent<UILabel>();
-		w.uiWeaponTypePopup = Add<UIPopupList>();
-		w.uiCollectWeaponTypePopup = Add<UIPopupList>();
-		w.uiCollectWeaponPopup = Add<UIPopupList>();
+		w.uiWeaponTypePopup = Host.Add<UIPopupList>();
+		w.uiCollectWeaponTypePopup = Host.Add<UIPopupList>();
+		w.uiCollectWeaponPopup = Host.Add<UIPopupList>();
 		w.uiWeaponTypePopup.onChange.Add(() => w.Click_WeaponType(UIPopupList.current.value));
 		w.uiCollectWeaponTypePopup.onChange.Add(() => w.Click_WeaponType(UIPopupList.current.value));
 		w.uiCollectWeaponPopup.onChange.Add(() => w.Click_GiveOrder(UIPopupList.current.value));
 		w.orderInfo = new[] { new stOrderInfo { uiPopupList = w.uiWeaponTypePopup }, new stOrderInfo { uiPopupList = w.uiCollectWeaponTypePopup } };
-		w.objSkinGrid = Add<UIGrid>(Add<UIScrollView>().gameObject).gameObject;
+		w.objSkinGrid = Host.Add<UIGrid>(Host.Add<UIScrollView>().gameObject).gameObject;
 		Row(w.objSkinGrid);
-		w.uiWeaponTotalCount = Add<UILabel>();
-		w.uiWeaponCurrentCount = Add<UILabel>();
-		w.uiWeaponCountGage = Add<UISlider>();
+		w.uiWeaponTotalCount = Host.Add<UILabel>();
+		w.uiWeaponCurrentCount = Host.Add<UILabel>();
+		w.uiWeaponCountGage = Host.Add<UISlider>();
 		return w;
 	}
 
@@ -174,8 +166,8 @@ public class LobbyTests
 		r.attendanceContinueInfo[1] = new AttendanceInfo { startdate = Now.AddDays(-2), enddate = Now.AddDays(5) };
 		r.eventMissionList[7] = new EventMissionInfo { startDate = Now.AddDays(-5), endDate = Now.AddDays(5) };
 		r.User.eventMissiondata.Add(new EventMissionData { mission_Key = 7 });
-		EventIconGrid grid = Add<EventIconGrid>();
-		grid.uiGrid = Add<UIGrid>();
+		EventIconGrid grid = Host.Add<EventIconGrid>();
+		grid.uiGrid = Host.Add<UIGrid>();
 		foreach (EventIconGrid.EventDateTIme type in new[] { EventIconGrid.EventDateTIme.Continuous_Attendance, EventIconGrid.EventDateTIme.Event_Mission })
 			grid.eventItemData.Add(new EventIconGrid.stEventIconData { eventType = type, eventIcon = new GameObject(type.ToString()) });
 		foreach (var icon in grid.eventItemData)
@@ -193,19 +185,19 @@ public class LobbyTests
 
 	static MultiPvP Lobby(GameRegistry r)
 	{
-		LobbyUI ui = Add<LobbyUI>();
-		ui.uiUSN = ui.uiVIPLevel = ui.uiWeaponCount = Add<UILabel>();
-		ui.pages[(int)ELobbyPage.MainLobby] = Add<LobbyPage>();
-		ui.pages[(int)ELobbyPage.Inventory] = Add<LobbyPage>();
-		MultiPvP pvp = Add<MultiPvP>();
-		pvp.skillTab = Add<Skill_Tab>(pvp.gameObject);
+		LobbyUI ui = Host.Add<LobbyUI>();
+		ui.uiUSN = ui.uiVIPLevel = ui.uiWeaponCount = Host.Add<UILabel>();
+		ui.pages[(int)ELobbyPage.MainLobby] = Host.Add<LobbyPage>();
+		ui.pages[(int)ELobbyPage.Inventory] = Host.Add<LobbyPage>();
+		MultiPvP pvp = Host.Add<MultiPvP>();
+		pvp.skillTab = Host.Add<Skill_Tab>(pvp.gameObject);
 		pvp.objNewInvenMark = new GameObject("new");
 		ui.pages[(int)ELobbyPage.MultiPVP] = pvp;
-		GlobalUI g = Add<GlobalUI>();
+		GlobalUI g = Host.Add<GlobalUI>();
 		g.objPopUp = new GameObject("popup");
 		g.objPopUp.SetActive(false);
-		g.uiPopUpName = Add<UILabel>(g.objPopUp);
-		g.uiMessage = Add<UILabel>(g.objPopUp);
+		g.uiPopUpName = Host.Add<UILabel>(g.objPopUp);
+		g.uiMessage = Host.Add<UILabel>(g.objPopUp);
 		StandIn.RunFrame();
 		ui.ChangeQueuePage(ELobbyPage.MultiPVP);
 		return pvp;

@@ -30,9 +30,8 @@ public class PluginTests
 	public void HM_PopupListAwakeHidesTheTemplate()
 	{
 		StandIn.Reset();
-		var go = new GameObject("Popup");
-		go.SetActive(false);
-		var list = go.AddComponent<HM_PopupList>();
+		var list = Host.Unwoken<HM_PopupList>();
+		var go = list.gameObject;
 		list.customItemPrefab = new GameObject("Item");
 		go.SetActive(true);
 		Assert.False(list.customItemPrefab.activeSelf);
