@@ -54,7 +54,7 @@ namespace Assets.Scripts.Utility
 
 		public WeaponSpec GetWeaponSpec(long isn)
 		{
-			WeaponInven weapon = Core.Singleton.Get<GameRegistry>().User.WeaponInvenData.Find(w => w.isn == isn);
+			WeaponInven weapon = User.WeaponInvenData.Find(w => w.isn == isn);
 			return new WeaponSpec { itemcode = weapon.itemcode, weaponName = Core.Presenter.Get<GameFactory>().GetItemInfo(weapon.itemcode).itemname };
 		}
 
