@@ -1,12 +1,15 @@
+using Assets.Scripts.App.UI_Beginning;
 using Assets.Scripts.Cores;
 using Assets.Scripts.Cores.Commands;
 using Assets.Scripts.Cores.Plugins;
+using Assets.Scripts.Utility;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The boot scene's script: starts the anti-cheat detectors, runs the login and, once it is
-/// complete, loads the lobby. On an error the popup the login raised stays up.
+/// complete, loads the lobby. On an error the popup the login raised stays up; if it raised none,
+/// the restart popup shows the failing step.
 /// </summary>
 public class BeginScene : MonoBehaviour
 {
@@ -27,6 +30,8 @@ public class BeginScene : MonoBehaviour
 		{
 			if (eState == eLoginState.LoginComplete)
 				SceneManager.LoadScene("Lobby");
+			else if (!isSuccess && !Core.Presenter.Get<UI_BeforeLoadBundle>().popup.activeSelf)
+				Core.Presenter.Get<UI_BeforeLoadBundle>().Popup_Restart(Util.GetStringLanguageTable(10000) + " (" + login.errLoginState + ")");
 		}));
 	}
 }

@@ -234,6 +234,9 @@ public class LobbyTests
 		r.User.escapePenaltyEndTime = Now;
 		r.BattleRoom.modeIndex = 6;
 		Assert.Equal(Message(9172), Start(pvp));
+		equip.a_itemcode = "";
+		Assert.Equal(Message(9172), Start(pvp));
+		equip.a_itemcode = "AR00501";
 		r.BattleRoom.modeIndex = 0;
 		r.User.EquipSkillISN.Add(50);
 		Assert.Equal(Message(9086), Start(pvp));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.App.UI_Beginning;
 using Assets.Scripts.Cores;
 using Assets.Scripts.User;
 using Assets.Scripts.Utility;
@@ -89,6 +90,9 @@ public class LoginTests : IDisposable
 		Assert.Equal(eLoginState.Error, Login("{\"PROTOCOL_SKILL_EQUIPINFO\": {\"result\": -100, \"rows\": []}}"));
 		Assert.Equal((int)eLoginState.GetSkillEquipInfo, login.errLoginState);
 		Assert.False(lobby);
+		UI_BeforeLoadBundle ui = Core.Presenter.Get<UI_BeforeLoadBundle>();
+		Assert.True(ui.popup.activeSelf);
+		Assert.Equal(Util.GetStringLanguageTable(10000) + " (" + (int)eLoginState.GetSkillEquipInfo + ")", ui.popupLabel.text);
 	}
 
 	[Fact]

@@ -29,6 +29,8 @@ namespace Assets.Scripts.Utility
 
 		public static string GetItemtypeFromItemCode(string itemcode)
 		{
+			if (itemcode == null || itemcode.Length < 2)
+				return null;
 			return itemcode.Substring(0, 2);
 		}
 
