@@ -27,6 +27,8 @@ public class Ad_Banner : ADManager
 #else
         string adUnitId = "unexpected_platform";
 #endif
+        if (bannerView != null)
+            bannerView.Destroy();
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 
         bannerView.LoadAd(request);

@@ -31,7 +31,7 @@ public class Ad_InterstitialVideo : ADManager
 #if UNITY_ANDROID	// test ad id : ca-app-pub-3940256099942544/1033173712
         string adUnitId = "YOUR_ADMOB_ANDROID_INTERSTITIAL_UNIT_ID";
 #elif UNITY_IPHONE	// test ad id : ca-app-pub-3940256099942544/4411468910
-        string adUnitId = "[SFW_Add_Reward_IOS]";
+        string adUnitId = "[SFW_Add_Interstitial_IOS]";
 #else
         string adUnitId = "unexpected_platform";
 #endif
@@ -101,6 +101,7 @@ public class Ad_InterstitialVideo : ADManager
 
     public override void OnAdClosed(object sender, EventArgs args)
     {
+        this.interstitial.Destroy();
         RequestInterstitial();
         isPlayingVideo = false;
         Debug.Log("OnAdClosed event received");

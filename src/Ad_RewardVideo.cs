@@ -178,7 +178,7 @@ public class Ad_RewardVideo : ADManager
         StartCoroutine(Core.Presenter.Get<SFManager>().RequestBuyItem((bool bSuccess) => {
             if (!bSuccess)
             {
-
+                GlobalUI.instance.PopUpClick(EPopUpMenu.POP_Message, Util.GetStringLanguageTable(7052));
             }
         }));
     }

@@ -44,6 +44,7 @@ public class DamageInfoStruct
         this.eDamageType = other.eDamageType;
         this.damageRatioPerMaxHp = other.damageRatioPerMaxHp;
         this.powerOneShot_splashDamage_rate = other.powerOneShot_splashDamage_rate;
+        this.bReflectDamage = other.bReflectDamage;
     }
 
     public DamageInfoStruct Clone()

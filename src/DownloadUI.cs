@@ -189,13 +189,11 @@ public class DownloadUI : MonoBehaviour
 		{
 				videoPlayer.Prepare();
 
-				// Because of the break, waits at most one second and then carries on even if
-				// preparation has not finished.
+				// Checks once a second until preparation has finished.
 				while (videoPlayer.isPrepared == false)
 				{
 					Debug.LogError("Readddds");
 						yield return new WaitForSeconds(1f);
-						break;
 				}
 
 				rawImage.texture = videoPlayer.texture;

@@ -686,10 +686,13 @@ public class MainWarehouse : LobbyPage
         // 정렬할 무기 정보가 없을경우 
         if (iWeaponGateWay == 0)
         {
-            // With no owned weapons, the early return skips weaponScrollView.Init, so the grid
-            // keeps its previous row count.
+            // With no owned weapons, the grid is emptied and no scroll position stays pending.
             if (Core.Singleton.Get<GameRegistry>().User.WeaponInvenData.Count <= 0)
+            {
+                weaponScrollView.Init(0);
+                stayWeaponX = -1f;
                 return;
+            }
         }
 
         DateTime dtNow = DateTime.Now;

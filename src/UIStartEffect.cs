@@ -55,14 +55,14 @@ public class UIStartEffect : MonoBehaviour
 
 	public void StartEffect(int nCountDown)
 	{
-		// The bLastSecond flag makes sure the burst at count 1 runs only once. Both the clones and
-		// the originals are gone afterwards, so a second run would have nothing left to clone.
+		// The bLastSecond flag makes sure the burst at count 1 runs only once. The originals are
+		// gone afterwards, so a second run would have nothing left to clone.
 		if (nCountDown == 1 && false == bLastSecond)
 		{
 			bLastSecond = true;
-			GameObject uiLabelGoLeft = Instantiate(uiLabelGoStartLeft) as GameObject;
-			GameObject uiLabelGoCenter = Instantiate(uiLabelGoStartCenter) as GameObject;
-			GameObject uiLabelGoRight = Instantiate(uiLabelGoStartRight) as GameObject;
+			GameObject uiLabelGoLeft = Instantiate(uiLabelGoStartLeft, transform) as GameObject;
+			GameObject uiLabelGoCenter = Instantiate(uiLabelGoStartCenter, transform) as GameObject;
+			GameObject uiLabelGoRight = Instantiate(uiLabelGoStartRight, transform) as GameObject;
 
 			// Each original is cloned before it is destroyed, so each clone copies the reset
 			// state.
@@ -70,8 +70,8 @@ public class UIStartEffect : MonoBehaviour
 			Destroy(uiLabelGoStartCenter);
 			Destroy(uiLabelGoStartRight);
 
-			GameObject uiFlashGoLeft = Instantiate(uiSpriteGox2Left) as GameObject;
-			GameObject uiFlashGoRight = Instantiate(uiSpriteGox2Right) as GameObject;
+			GameObject uiFlashGoLeft = Instantiate(uiSpriteGox2Left, transform) as GameObject;
+			GameObject uiFlashGoRight = Instantiate(uiSpriteGox2Right, transform) as GameObject;
 
 			Destroy(uiSpriteGox2Left);
 			Destroy(uiSpriteGox2Right);

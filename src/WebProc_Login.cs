@@ -180,17 +180,17 @@ public class WebProc_Login : MonoBehaviour
                 case eLoginState.Start:
                     _loginState = _loginState + 1;
                     break;
-                // isProcComplete is set before onComplete runs, so if the callback calls Init and
-                // starts again, it gets a fresh run.
+                // This loop ends once onComplete returns, so if the callback calls Init and
+                // starts again, only the fresh run goes on.
                 case eLoginState.Error:
                     _loginState = eLoginState.Error;
                     isProcComplete = true;
                     onComplete(_loginState, false);
-                    break;
+                    yield break;
                 case eLoginState.LoginComplete:
                     isProcComplete = true;
                     onComplete(_loginState, true);
-                    break;
+                    yield break;
                 case eLoginState.LoginRequest:
                     yield return StartCoroutine(_protocol.LoginRequest_NEW(
                         (bSuccess) =>
@@ -429,12 +429,14 @@ public class WebProc_Login : MonoBehaviour
                                         }
                                     ));
 
-                                    // This yield break ends the whole login coroutine.
-                                    // isProcComplete stays false and onComplete is never called.
+                                    // A failed skin save ends the login on Error with this
+                                    // step's number.
                                     if (!isSuccess)
                                     {
                                         Debug.Log("통신실패");
-                                        yield break;
+                                        errLoginState = (int)eLoginState.GetWeaponInfo;
+                                        _loginState = eLoginState.Error;
+                                        break;
                                     }
 
                                     // The follow-up refresh results are ignored. The selected
@@ -679,7 +681,7 @@ public class WebProc_Login : MonoBehaviour
                     isProcComplete = true;
                     Debug.LogError("_ProcessLogin() State Error - eLoginState: " + _loginState.ToString());
                     onComplete(_loginState, false);
-                    break;
+                    yield break;
             }
         }
     }

@@ -781,8 +781,8 @@ public class WebProcessor : Presenter
 			Debug.LogError(sb.ToString() );
 		}
 
-		// result 값이 없는 경우
-		else if ( data.ContainsKey("result") == false && data.ContainsKey("rows") == false )
+		// result 또는 rows 값이 없는 경우
+		else if ( data.ContainsKey("result") == false || data.ContainsKey("rows") == false )
 		{
 			_status.logicErrorCode = eErrorCode.ERR_UNKNOWN_DATA;
 			_status.code = eReturnCode.NR_Error;

@@ -89,6 +89,7 @@ public class EffectsTests
 		Assert.Equal(5, Probe.gone);
 		var clone = Object.FindObjectOfType<UILabel>();
 		Assert.NotSame(left, clone.gameObject);
+		Assert.Same(root.transform, clone.transform.parent);
 		Assert.Equal(new Vector3(0, 0, 15), clone.transform.localEulerAngles);
 		fx.StartEffect(1);
 		StandIn.RunFrame();

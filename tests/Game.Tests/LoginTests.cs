@@ -93,6 +93,28 @@ public class LoginTests : IDisposable
 		UI_BeforeLoadBundle ui = Core.Presenter.Get<UI_BeforeLoadBundle>();
 		Assert.True(ui.popup.activeSelf);
 		Assert.Equal(Util.GetStringLanguageTable(10000) + " (" + (int)eLoginState.GetSkillEquipInfo + ")", ui.popupLabel.text);
+
+		// A callback that calls Init and starts again leaves only the new run going.
+		urls.Clear();
+		int ends = 0;
+		WebProc_Login.OnLoginProcCallback again = null;
+		again = (eState, isSuccess) =>
+		{
+			if (++ends == 1)
+			{
+				login.Init();
+				login.StartCoroutine(login.ProcessLogin(again));
+			}
+		};
+		login.Init();
+		login.StartCoroutine(login.ProcessLogin(again));
+		Host.RunUntil(() => ends >= 2);
+		Assert.Equal(2, ends);
+		Assert.Equal(2, Sent().Count(q => q.StartsWith("PROTOCOL_LOGIN&")));
+
+		// A failed skin save while auto-equipping ends the login on Error.
+		Assert.Equal(eLoginState.Error, Login("{\"PROTOCOL_SAVE_SKIN_EQUIP\": {\"result\": -100, \"rows\": []}}"));
+		Assert.Equal((int)eLoginState.GetWeaponInfo, login.errLoginState);
 	}
 
 	[Fact]

@@ -53,7 +53,6 @@ public class PluginTests
 		Assert.Equal(0.25f, copy.damageRatioPerMaxHp);
 		Assert.Equal(0.5f, copy.applyRatio);
 		Assert.Equal(0.75f, copy.powerOneShot_splashDamage_rate);
-		// CopyFrom does not copy bReflectDamage.
-		Assert.False(copy.bReflectDamage);
+		Assert.True(copy.bReflectDamage);
 	}
 }

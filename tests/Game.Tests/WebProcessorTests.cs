@@ -117,10 +117,12 @@ public class WebProcessorTests : IDisposable
 	}
 
 	[Fact]
-	public void NonJsonTextGivesJsonReadError()
+	public void NonJsonTextGivesJsonReadErrorAndAMissingKeyUnknownData()
 	{
-		var web = Boot("{\"PROTOCOL_USERINFO\": \"<html>busy</html>\"}");
+		var web = Boot("{\"PROTOCOL_USERINFO\": \"<html>busy</html>\", \"PROTOCOL_CHARACTERINFO\": {\"result\": 1}}");
 		Assert.False(Send(web, eProtocol.PROTOCOL_USERINFO, "7"));
 		Assert.Equal(eErrorCode.ERR_JSON_READ_ERROR, web.RecvInfo.logicErrorCode);
+		Assert.False(Send(web, eProtocol.PROTOCOL_CHARACTERINFO, "7"));
+		Assert.Equal(eErrorCode.ERR_UNKNOWN_DATA, web.RecvInfo.logicErrorCode);
 	}
 }

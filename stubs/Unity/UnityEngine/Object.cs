@@ -55,6 +55,13 @@ namespace UnityEngine
 			return root;
 		}
 
+		public static Object Instantiate(Object original, Transform parent)
+		{
+			var clone = Instantiate(original);
+			(clone as GameObject ?? ((Component)clone).gameObject).transform.SetParent(parent);
+			return clone;
+		}
+
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		static IEnumerable<FieldInfo> AllFields(Type type)
