@@ -31,7 +31,7 @@ public class BeginScene : MonoBehaviour
 			if (eState == eLoginState.LoginComplete)
 				SceneManager.LoadScene("Lobby");
 			else if (!isSuccess && !Core.Presenter.Get<UI_BeforeLoadBundle>().popup.activeSelf)
-				Core.Presenter.Get<UI_BeforeLoadBundle>().Popup_Restart(Util.GetStringLanguageTable(10000) + " (" + login.errLoginState + ")");
+				Core.Presenter.Get<UI_BeforeLoadBundle>().Popup_Restart(Util.GetStringLanguageTable((int)MessageNo.PleaseCheckTheNetwork) + " (" + login.errLoginState + ")");
 		}));
 	}
 }

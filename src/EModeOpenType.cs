@@ -1,5 +1,5 @@
 /// <summary>
-/// None (6) stands for a missing value, per the existing comment.
+/// None (6) stands for a missing value.
 /// </summary>
 public enum EModeOpenType {
     SpecialMode,    // 스페셜

@@ -60,8 +60,7 @@ public enum MessageNo
     Level,
     ImportAccountInformation,
     /// <summary>
-    /// Pinned to 10091, which leaves a gap after NowLoading (10038) to
-    /// AccountAlreadyContainsUserInfo (10041).
+    /// Pinned to 10091, which leaves a gap after ImportAccountInformation (10050).
     /// </summary>
     UnlockResourceDown = 10091,
 

@@ -38,9 +38,8 @@ public class WebProc_Login : MonoBehaviour
     /// </summary>
     private bool isPauseWebProtocol = false;
     /// <summary>
-    /// Holds -1 until a step fails. After that it holds either a hard-coded step number (1, 2, 3 or
-    /// 6) or the integer value of the state that failed in OnProtocolComplete, so both kinds of
-    /// code end up here.
+    /// Holds -1 until a step fails. After that it holds the integer value of the state that failed,
+    /// set by that step itself or by OnProtocolComplete.
     /// </summary>
     public int errLoginState = -1;
 
@@ -116,10 +115,10 @@ public class WebProc_Login : MonoBehaviour
         if (bSuccess == false)
         {
             _loginState = eLoginState.Error;
-            // Uses 3, the same code as the InitializeIAB failure, so both platforms report a
-            // store-setup failure the same way.
-            errLoginState = 3;
-            string strTableKey = Assets.Scripts.Utility.Util.GetStringLanguageTable(10001);
+            // Uses the InitializeIAB failure's code, so both platforms report a store-setup
+            // failure the same way.
+            errLoginState = (int)eLoginState.InitializeIAB;
+            string strTableKey = Util.GetStringLanguageTable((int)MessageNo.BillingInitError);
             Core.Presenter.Get<UI_BeforeLoadBundle>().Popup_ErrorAndQuit(strTableKey + "(" + errorCode + ")" + "\n" + errorMessage);
         }
         else
@@ -135,7 +134,7 @@ public class WebProc_Login : MonoBehaviour
     /// </summary>
     public void OnClick_CloseNotice()
     {
-        string strTableKey = Assets.Scripts.Utility.Util.GetStringLanguageTable(10045);
+        string strTableKey = Util.GetStringLanguageTable((int)MessageNo.NowLoading);
         Core.Presenter.Get<UI_BeforeLoadBundle>().Start_LoadWaitUI(strTableKey, false);
 
         _loginState = _loginState + 1;
@@ -196,11 +195,11 @@ public class WebProc_Login : MonoBehaviour
                         (bSuccess) =>
                         {
                             // Sets Error without calling OnProtocolComplete, so the generic error
-                            // log is skipped and the code is fixed at 1.
+                            // log is skipped and the code is fixed at LoginRequest.
                             if (!bSuccess)
                             {
                                 _loginState = eLoginState.Error;
-                                errLoginState = 1;
+                                errLoginState = (int)eLoginState.LoginRequest;
                                 return;
                             }
 
@@ -229,7 +228,7 @@ public class WebProc_Login : MonoBehaviour
                     {
                         if (!bSuccess)
                         {
-                            errLoginState = 2;
+                            errLoginState = (int)eLoginState.GetAndroidMetaData;
                             _loginState = eLoginState.Error;
                         }
                         else
@@ -251,9 +250,9 @@ public class WebProc_Login : MonoBehaviour
                     {
                         if (data.bSuccess == false)
                         {
-                            errLoginState = 3;
+                            errLoginState = (int)eLoginState.InitializeIAB;
                             _loginState = eLoginState.Error;
-                            string strTableKey = Assets.Scripts.Utility.Util.GetStringLanguageTable(10001);
+                            string strTableKey = Util.GetStringLanguageTable((int)MessageNo.BillingInitError);
                             Core.Presenter.Get<UI_BeforeLoadBundle>().Popup_ErrorAndQuit(strTableKey + "(" + data.nGoogle_Code + ")" + "\n" + data.strMsg);
                         }
                         else
@@ -313,7 +312,7 @@ public class WebProc_Login : MonoBehaviour
                             }
                             else
                             {
-                                errLoginState = 6;
+                                errLoginState = (int)eLoginState.GetCharacterInfo;
                                 _loginState = eLoginState.Error;
                             }
                         }

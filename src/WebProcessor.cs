@@ -485,14 +485,14 @@ public class WebProcessor : Presenter
 						Debug.LogError("Request() Can't use network");
 						_status.logicErrorCode = eErrorCode.ERR_CANT_USE_NETWORK;
 						_status.code = eReturnCode.NR_Error;
-						string text = Util.GetStringLanguageTable(10000); ;
+						string text = Util.GetStringLanguageTable((int)MessageNo.PleaseCheckTheNetwork);
 						CorePresenter.Get<UI_BeforeLoadBundle>().Popup_Restart(text + " (E3)");
 					}
 					else
 					{
 						_status.logicErrorCode = eErrorCode.ERR_OVER_MAX_REQUEST_COUNT;
 						_status.code = eReturnCode.NR_Error;
-						string text = Util.GetStringLanguageTable(10000); ;
+						string text = Util.GetStringLanguageTable((int)MessageNo.PleaseCheckTheNetwork);
 						CorePresenter.Get<UI_BeforeLoadBundle>().Popup_Restart(text + " (E4)");
 					}
 
@@ -542,7 +542,7 @@ public class WebProcessor : Presenter
 						Debug.LogError("Request() Can't use network");
 						_status.logicErrorCode = eErrorCode.ERR_CANT_USE_NETWORK;
 						_status.code = eReturnCode.NR_Error;
-						string text = Util.GetStringLanguageTable(10000); ;
+						string text = Util.GetStringLanguageTable((int)MessageNo.PleaseCheckTheNetwork);
 						CorePresenter.Get<UI_BeforeLoadBundle>().Popup_Restart(text + " (E6)");
 					}
 					else
