@@ -1,4 +1,8 @@
 using UnityEngine;
+using Assets.Scripts.App;
+using Assets.Scripts.App.UI_Beginning;
+using Assets.Scripts.Cores;
+using Assets.Scripts.User;
 using Assets.Scripts.Utility;
 using Assets.Scripts.Csv.Struct;
 
@@ -27,14 +31,14 @@ public class LoadingUI : MonoBehaviour {
 
 				try
 				{
-						Assets.Scripts.User.GameRegistry gr = Assets.Scripts.Cores.Core.Singleton.Get<Assets.Scripts.User.GameRegistry>();
-						Assets.Scripts.Csv.Struct.dfBattleInfo bInfo = gr.BattleRoom.DFBattleInfo;
+						GameRegistry gr = Core.Singleton.Get<GameRegistry>();
+						dfBattleInfo bInfo = gr.BattleRoom.DFBattleInfo;
 
 						dfModeInfo info = Util.GetCurrModeInfo();
 
 						if (bInfo == null && Util.IsTrainingModePlay() == true)
 						{
-								bInfo = Assets.Scripts.Cores.Core.Presenter.Get<Assets.Scripts.App.GameFactory>().GetFactoryItem<dfBattleInfo>(3901);
+								bInfo = Core.Presenter.Get<GameFactory>().GetFactoryItem<dfBattleInfo>(3901);
 						}
 
 						// If the training fallback also returns null, this throws and the empty
@@ -64,7 +68,7 @@ public class LoadingUI : MonoBehaviour {
 
 						// Reached only when nothing above threw, so the waiting panel stays up if
 						// the lookup fails.
-						Assets.Scripts.Cores.Core.Presenter.Get<Assets.Scripts.App.UI_Beginning.UI_BeforeLoadBundle>().End_LoadWaitUI();
+						Core.Presenter.Get<UI_BeforeLoadBundle>().End_LoadWaitUI();
 				}
 				catch { }
 		}

@@ -1,3 +1,7 @@
+using Assets.Scripts.Cores;
+using Assets.Scripts.User;
+using Assets.Scripts.Utility;
+
 /// <summary>
 /// Base for multiplayer lobby pages. It holds the shared checks that run before a match starts.
 /// Subclasses supply the game mode, the team size and the start action.
@@ -42,7 +46,7 @@ public abstract class MultiBase : LobbyPage
             return false;
 
         // 임무 실패 패널티
-        if (global::Assets.Scripts.Utility.Util.IsEscapePenaltyTime(bShowMessage))
+        if (Util.IsEscapePenaltyTime(bShowMessage))
             return false;
 
         if (!CheckEnableGameStart_GameMode(bShowMessage))
@@ -59,17 +63,17 @@ public abstract class MultiBase : LobbyPage
     protected virtual bool CheckEnableGameStart_GameMode(bool bShowMessage)
     {
         // In sniper mode the master slot must have a sniper weapon equipped.
-        if (global::Assets.Scripts.Utility.Util.IsSniperModePlay())
+        if (Util.IsSniperModePlay())
         {
-            global::Assets.Scripts.User.LobbyPlayer player = Assets.Scripts.Cores.Core.Singleton.Get<global::Assets.Scripts.User.GameRegistry>().GetLobbyPlayer(global::Assets.Scripts.User.UserSlotType.Master);
-            global::EWeaponType weaponType = global::Assets.Scripts.Utility.SFManager.ParseWeaponType(global::Assets.Scripts.Utility.SFManager.GetItemtypeFromItemCode(player.EquipData.a_itemcode));
+            LobbyPlayer player = Core.Singleton.Get<GameRegistry>().GetLobbyPlayer(UserSlotType.Master);
+            EWeaponType weaponType = SFManager.ParseWeaponType(SFManager.GetItemtypeFromItemCode(player.EquipData.a_itemcode));
 
-            if (weaponType != global::EWeaponType.Sniper)     // 저격모드에서 저격총이 장착이 안되어있으면 게임을 시작할 수 없습니다
+            if (weaponType != EWeaponType.Sniper)     // 저격모드에서 저격총이 장착이 안되어있으면 게임을 시작할 수 없습니다
             {
                 if (bShowMessage)
                 {
-                    string message = global::Assets.Scripts.Utility.Util.GetStringLanguageTable(9172);
-                    GlobalUI.instance.PopUpClick(global::EPopUpMenu.POP_Message, message);
+                    string message = Util.GetStringLanguageTable(9172);
+                    GlobalUI.instance.PopUpClick(EPopUpMenu.POP_Message, message);
                 }
 
                 return false;
@@ -92,8 +96,8 @@ public abstract class MultiBase : LobbyPage
                 {
                     if (bShowMessage)
                     {
-                        string message = global::Assets.Scripts.Utility.Util.GetStringLanguageTable(9086);
-                        GlobalUI.instance.PopUpClick(global::EPopUpMenu.POP_Message, message);
+                        string message = Util.GetStringLanguageTable(9086);
+                        GlobalUI.instance.PopUpClick(EPopUpMenu.POP_Message, message);
                     }
 
                     return false;
@@ -106,14 +110,14 @@ public abstract class MultiBase : LobbyPage
 
     bool CheckEquipState(bool bShowMessage)
     {
-        global::ECEquipState checkState = global::Assets.Scripts.Utility.Util.Check_MyEquipState();
+        ECEquipState checkState = Util.Check_MyEquipState();
 
         // Any state other than Clear blocks the start.
-        if (checkState != global::ECEquipState.Clear)
+        if (checkState != ECEquipState.Clear)
         {
             if (bShowMessage)
             {
-                global::Assets.Scripts.Utility.Util.ShowEquipStateErrorMessage(checkState);
+                Util.ShowEquipStateErrorMessage(checkState);
             }
             return false;
         }
