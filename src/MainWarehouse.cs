@@ -34,7 +34,7 @@ public class MainWarehouse : LobbyPage
 
     /// <summary>
     /// ALL, Acquired and NotAcquired must stay in this order. EnterPage selects the popup item at
-    /// index (int)ALL, and Click_GiveOrder turns these values into weaponGiveOrder 0, 1 and 2.
+    /// index (int)ALL, and Click_GiveOrder stores them as weaponGiveOrder.
     /// </summary>
     private enum EUIPOPWeaponGetType
     {
@@ -98,8 +98,8 @@ public class MainWarehouse : LobbyPage
     LobbyGrid weaponLobbyGrid = null;
 
     /// <summary>
-    /// 0 means all catalogue weapons, 1 means owned and 2 means not owned. Only the catalogue view
-    /// (gateway 1) reads it.
+    /// An EUIPOPWeaponGetType value: all catalogue weapons, owned or not owned. Only the catalogue
+    /// view (gateway 1) reads it.
     /// </summary>
     int weaponGiveOrder;
     /// <summary>
@@ -368,7 +368,7 @@ public class MainWarehouse : LobbyPage
 
         // When the catalogue is empty, total is 0. The float division then gives NaN, or Infinity
         // if anything is owned, and the slider receives that value.
-        uiWeaponCountGage.value = ((float)current / (float)total);
+        uiWeaponCountGage.value = ((float)current / total);
     }
 
     public void CreateWeaponItems(HM_ScrollGrid _grid, int create_cnt)
@@ -505,12 +505,12 @@ public class MainWarehouse : LobbyPage
         List<dfItemInfo> sortWHs = new List<dfItemInfo>();
         sortWHs.Clear();
 
-        // For 0 the shared listWeaponInfo itself is returned, not a copy.
-        if (weaponGiveOrder == 0)
+        // For ALL the shared listWeaponInfo itself is returned, not a copy.
+        if (weaponGiveOrder == (int)EUIPOPWeaponGetType.ALL)
         {   // 전체는 일반무기아이템만의 전체 이므로 listWeaponInfo가 곧 전체리스트
             return listWeaponInfo;
         }
-        else if (weaponGiveOrder == 1)
+        else if (weaponGiveOrder == (int)EUIPOPWeaponGetType.Acquired)
         {   // 보유중인 무기 담기
 
             for (int i = 0; i < listWeaponInfo.Count; i++)
@@ -524,7 +524,7 @@ public class MainWarehouse : LobbyPage
                 }
             }
         }
-        else if (weaponGiveOrder == 2)
+        else if (weaponGiveOrder == (int)EUIPOPWeaponGetType.NotAcquired)
         {   // 미보유중인 무기 담기
             for (int i = 0; i < listWeaponInfo.Count; i++)
                 sortWHs.Add(listWeaponInfo[i]);
@@ -773,11 +773,11 @@ public class MainWarehouse : LobbyPage
         // Translates the localized popup text into weaponGiveOrder. Unknown text leaves the
         // current order unchanged.
         if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.ALL)
-            weaponGiveOrder = 0;
+            weaponGiveOrder = (int)EUIPOPWeaponGetType.ALL;
         else if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.NotAcquired)
-            weaponGiveOrder = 2;
+            weaponGiveOrder = (int)EUIPOPWeaponGetType.NotAcquired;
         else if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.Acquired)
-            weaponGiveOrder = 1;
+            weaponGiveOrder = (int)EUIPOPWeaponGetType.Acquired;
 
         SortWeapon();
     }
@@ -867,20 +867,17 @@ public class MainWarehouse : LobbyPage
 
     int CompareGunStar(WeaponInven aWeapon, WeaponInven bWeapon)
     {
-        int compare = (aWeapon.gun_star.CompareTo(bWeapon.gun_star));
-        return compare;
+        return aWeapon.gun_star.CompareTo(bWeapon.gun_star);
     }
 
     int CompareWeaponLevel(WeaponInven aWeapon, WeaponInven bWeapon)
     {
-        int compare = bWeapon.exp.CompareTo(aWeapon.exp);
-        return compare;
+        return bWeapon.exp.CompareTo(aWeapon.exp);
     }
 
     int CompareWeaponName(dfItemInfo aItem, dfItemInfo bItem)
     {
-        int compare = (aItem.iFactoryIndex.CompareTo(bItem.iFactoryIndex));
-        return compare;
+        return aItem.iFactoryIndex.CompareTo(bItem.iFactoryIndex);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class ParticleResizer : MonoBehaviour
     {
         // vBaseAspect must be set; its default zero gives a zero division here.
         fBaseRatio = vBaseAspect.x / vBaseAspect.y;
-        fCurrentRatio = (float)Screen.width / (float)Screen.height;
+        fCurrentRatio = (float)Screen.width / Screen.height;
         SettingParticleResize();
     }
 
