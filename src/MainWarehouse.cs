@@ -98,10 +98,9 @@ public class MainWarehouse : LobbyPage
     LobbyGrid weaponLobbyGrid = null;
 
     /// <summary>
-    /// An EUIPOPWeaponGetType value: all catalogue weapons, owned or not owned. Only the catalogue
-    /// view (gateway 1) reads it.
+    /// All catalogue weapons, owned or not owned. Only the catalogue view (gateway 1) reads it.
     /// </summary>
-    int weaponGiveOrder;
+    EUIPOPWeaponGetType weaponGiveOrder;
     /// <summary>
     /// Set by AddWeaponGrid so that the next SetWeaponInvenItems rebuilds the buckets even when the
     /// gateway has not changed.
@@ -506,11 +505,11 @@ public class MainWarehouse : LobbyPage
         sortWHs.Clear();
 
         // For ALL the shared listWeaponInfo itself is returned, not a copy.
-        if (weaponGiveOrder == (int)EUIPOPWeaponGetType.ALL)
+        if (weaponGiveOrder == EUIPOPWeaponGetType.ALL)
         {   // 전체는 일반무기아이템만의 전체 이므로 listWeaponInfo가 곧 전체리스트
             return listWeaponInfo;
         }
-        else if (weaponGiveOrder == (int)EUIPOPWeaponGetType.Acquired)
+        else if (weaponGiveOrder == EUIPOPWeaponGetType.Acquired)
         {   // 보유중인 무기 담기
 
             for (int i = 0; i < listWeaponInfo.Count; i++)
@@ -524,7 +523,7 @@ public class MainWarehouse : LobbyPage
                 }
             }
         }
-        else if (weaponGiveOrder == (int)EUIPOPWeaponGetType.NotAcquired)
+        else if (weaponGiveOrder == EUIPOPWeaponGetType.NotAcquired)
         {   // 미보유중인 무기 담기
             for (int i = 0; i < listWeaponInfo.Count; i++)
                 sortWHs.Add(listWeaponInfo[i]);
@@ -773,11 +772,11 @@ public class MainWarehouse : LobbyPage
         // Translates the localized popup text into weaponGiveOrder. Unknown text leaves the
         // current order unchanged.
         if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.ALL)
-            weaponGiveOrder = (int)EUIPOPWeaponGetType.ALL;
+            weaponGiveOrder = EUIPOPWeaponGetType.ALL;
         else if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.NotAcquired)
-            weaponGiveOrder = (int)EUIPOPWeaponGetType.NotAcquired;
+            weaponGiveOrder = EUIPOPWeaponGetType.NotAcquired;
         else if (popWeaponGetType[strGiveType] == EUIPOPWeaponGetType.Acquired)
-            weaponGiveOrder = (int)EUIPOPWeaponGetType.Acquired;
+            weaponGiveOrder = EUIPOPWeaponGetType.Acquired;
 
         SortWeapon();
     }
